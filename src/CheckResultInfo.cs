@@ -1,0 +1,5 @@
+public struct CheckResultInfo
+{
+	public int[] iMin;
+	public int[] iMax;
+}

@@ -1,0 +1,6 @@
+public struct StageInfo
+{
+	public int		iClearTime;
+	public int		iBadge;
+	public int		iOpen;
+};
