@@ -129,9 +129,9 @@ public class CompanyScript : MonoBehaviour
         m_fadeMaterial      = (Material) Resources.Load("Background/Materials/screen_fade");
 
         // The fade starts fully opaque, and m_iFadeMode -1 then fades it in over m_fEndFadeTime.
-        Color Color     = m_fadeMaterial.GetColor("_Color");
-        Color.a         = 1.0f;
-        m_fadeMaterial.SetColor("_Color", Color );
+        Color fadeColor = m_fadeMaterial.GetColor("_Color");
+        fadeColor.a     = 1.0f;
+        m_fadeMaterial.SetColor("_Color", fadeColor );
 
         // The modes are 1 for fade out, -1 for fade in and 0 for idle. ShowFadeScreen multiplies
         // progress by this sign.

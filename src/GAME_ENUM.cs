@@ -29,3 +29,36 @@ enum OP_BUTTON
 	OP_MAX	
 	
 };
+
+enum eLanguage
+{
+	LANGUAGE_KR = 0,							// 한국어
+	LANGUAGE_EN = 1,							// 영어
+	LANGUAGE_ZH = 2								// 중국어
+};
+
+enum LangCode
+{
+	ko = 0,
+	en = 1,
+	cn = 2
+};
+
+enum SKILL_TYPE
+{
+	SKILL_ADD = 0,								// 병력 추가
+	SKILL_ATTACK = 1,							// 공습
+	SKILL_NUCLEAR = 2							// 핵 공격
+};
+
+enum GAME_MODE
+{
+	GM_EASY = 0,
+	GM_NORMAL = 1,
+	GM_HARD = 2
+};
+
+enum Result
+{
+	Excute_Success = 0							// ERR_CODE.ERR_SUCCESS
+};

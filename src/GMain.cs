@@ -6,6 +6,13 @@ public class GMain
 {
 	private static GMain _GMain = null;
 
+	public enum LANGUAGE_TYPE
+	{
+		KOREA = 0,
+		INTERNATIONAL = 1,
+		CHINA = 2
+	}
+
 	/// <summary>
 	/// 게임 플레이 시간
 	/// </summary>

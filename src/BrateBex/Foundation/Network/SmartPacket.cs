@@ -12,4 +12,9 @@ namespace BrateBex.Foundation.Network
 		// It is used in generating the key of packet, which makes protocol unique
 		object GetFactoryKey();
 	}
+
+	// ISmartPacket interface: marks the packets that PacketFactory creates from a received code
+	internal interface ISmartPacket
+	{
+	}
 }

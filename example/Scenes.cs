@@ -1,0 +1,141 @@
+// The host's scene table: what each scene file of the game would hold, built in code. Scene files
+// and art are not part of the project; every prefab and picture here is a blank placeholder, and
+// every battle stage gets the same small placeholder layout (the real layouts are scene data that
+// the project lacks).
+using UnityEngine;
+
+public static class Scenes
+{
+	/// <summary>Registers the prefabs that the scripts load through Resources.</summary>
+	public static void RegisterAssets()
+	{
+		Resources.Register("Boom/SkillHaloPrefab", Blank("SkillHaloPrefab"));
+		Resources.Register("KindsOfElement/UserRectSelPrefab", Blank("UserRectSelPrefab"));
+		GameObject text = Blank("SkillText3DPrefab");
+		text.AddComponent<TextMesh>();
+		Resources.Register("Boom/SkillText3DPrefab", text);
+		GameObject ani = Blank("SkillAniPrefab");
+		ani.AddComponent<SkillAniScript>();
+		Resources.Register("Boom/SkillAniPrefab", ani);
+		GameObject boom = Blank("BoomPrefab");
+		boom.AddComponent<BoomScript>();
+		Resources.Register("Boom/BoomPrefab", boom);
+	}
+
+	public static void Build(string name)
+	{
+		if (name == "Mainmenu")
+		{
+			GameObject cam = Camera("Main Camera");
+			MainMenuScript menu = cam.AddComponent<MainMenuScript>();
+			menu.MissionButtonStyle = new GUIStyle();
+			menu.QuickButtonStyle = new GUIStyle();
+			menu.OptionButtonStyle = new GUIStyle();
+			menu.HelpButtonStyle = new GUIStyle();
+			menu.ExitButtonStyle = new GUIStyle();
+			menu.StoreButtonStyle = new GUIStyle();
+			menu.RankingButtonStyle = new GUIStyle();
+			cam.AddComponent<MessageBoxScript>();
+			cam.AddComponent<NetworkMsgScript>();
+			cam.AddComponent<CreateUserScript>();
+		}
+		else if (name == "StageSelect") Camera("Main Camera").AddComponent<StageSelectScript>();
+		else if (name == "StageIntro") Camera("Main Camera").AddComponent<StageIntroScript>();
+		else if (name == "Loading") Camera("Main Camera").AddComponent<LoadingScript>();
+		else if (name == "ResultScene") Camera("Main Camera").AddComponent<ResultScript>();
+		else if (name == "EndingScene") Camera("Main Camera").AddComponent<EndingScript>();
+		else if (name == "SkillStore") Camera("Main Camera").AddComponent<SkillStoreScript>();
+		else if (name == "RandomSelectMenu") Camera("Main Camera").AddComponent<RandomSelectScript>();
+		else if (name == "RankingScene") Camera("Main Camera").AddComponent<RankingSceneScript>();
+		else if (name.StartsWith("BattleScene_")) Battle(false);
+		else if (name == "RandomMap") Battle(true);
+		else if (name == "Company") Company();
+	}
+
+	static GameObject Camera(string name)
+	{
+		GameObject cam = new GameObject(name);
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0f, 30f, 0f);
+		cam.AddComponent<Camera>();
+		return cam;
+	}
+
+	static GameObject Blank(string name)
+	{
+		return Engine.NewPrefab(name);
+	}
+
+	/// <summary>Gives a base its seven placeholder prefabs.</summary>
+	static void Dress(ForceScript f)
+	{
+		GameObject text = Blank("Text3DPrefab");
+		text.AddComponent<TextMesh>();
+		f.m_Text3DObj = text;
+		f.m_HaloPrefab = Blank("HaloPrefab");
+		f.m_SelectGuideObj = Blank("SelectGuidePrefab");
+		f.m_TargetGuideObj = Blank("TargetGuidePrefab");
+		f.m_UserRectSelObj = Blank("UserRectSelPrefab");
+		GameObject tank = Blank("TankPrefab");
+		tank.AddComponent<AnimationScript>();
+		f.m_TankPrefab = tank;
+		f.m_CircleHaloPrefab = Blank("CircleHaloPrefab");
+	}
+
+	/// <summary>A base of the stage: nation 0 player, 2 neutral, 3 enemy; kind 0 bunker ... 4 air base.</summary>
+	static ForceScript Island(string name, float x, float z, int nation, int kind, int troops, bool tagged)
+	{
+		GameObject go = new GameObject(name);
+		if (tagged) go.tag = "ForceIaland";
+		go.transform.position = new Vector3(x, 0f, z);
+		ForceScript f = go.AddComponent<ForceScript>();
+		f.m_NationIndex = nation;
+		f.m_BaseCampKind = kind;
+		f.m_EasyValue = troops;
+		f.m_NormalValue = troops;
+		f.m_HardValue = troops;
+		Dress(f);
+		return f;
+	}
+
+	static void Battle(bool random)
+	{
+		Camera("Main Camera").AddComponent<MainGameScript>().m_UserNation = 0;
+		GameObject land = new GameObject("MainLandPrefab");
+		if (random)
+		{
+			RandomMapScript map = land.AddComponent<RandomMapScript>();
+			map.m_RefBunkPrefab = IslandPrefab(0);
+			map.m_RefStoragePrefab = IslandPrefab(1);
+			map.m_RefFactoryPrefab = IslandPrefab(2);
+			map.m_RefMuFactoryPfab = IslandPrefab(3);
+			map.m_RefAirPrefab = IslandPrefab(4);
+			return;
+		}
+		// The same placeholder layout for every stage: two bases a side and two neutral ones.
+		Island("Island0", -22f, -8f, 0, 0, 30, true);
+		Island("Island1", -22f, 8f, 0, 2, 30, true);
+		Island("Island2", 0f, -10f, 2, 1, 10, true);
+		Island("Island3", 0f, 10f, 2, 4, 10, true);
+		Island("Island4", 22f, -8f, 3, 0, 20, true);
+		Island("Island5", 22f, 8f, 3, 3, 20, true);
+	}
+
+	static GameObject IslandPrefab(int kind)
+	{
+		GameObject go = Blank("IslandPrefab" + kind);
+		go.tag = "ForceIaland";
+		ForceScript f = go.AddComponent<ForceScript>();
+		f.m_BaseCampKind = kind;
+		Dress(f);
+		return go;
+	}
+
+	static void Company()
+	{
+		Camera("Main Camera").AddComponent<CompanyScript>();
+		for (int i = 1; i <= 5; i++)
+			Island("Com" + i, -24f + 4f * (i % 2), -12f + 6f * (i - 1), 0, 0, 30, false);
+		Island("Enemy", 20f, 0f, 3, 0, 30, true);
+	}
+}
