@@ -38,6 +38,7 @@ public static class Scenes
 			cam.AddComponent<MessageBoxScript>();
 			cam.AddComponent<NetworkMsgScript>();
 			cam.AddComponent<CreateUserScript>();
+			OptionArt();
 		}
 		else if (name == "StageSelect") Camera("Main Camera").AddComponent<StageSelectScript>();
 		else if (name == "StageIntro") Camera("Main Camera").AddComponent<StageIntroScript>();
@@ -50,6 +51,23 @@ public static class Scenes
 		else if (name.StartsWith("BattleScene_")) Battle(false);
 		else if (name == "RandomMap") Battle(true);
 		else if (name == "Company") Company();
+	}
+
+	/// <summary>The options popup's art at sizes that fit its layout: the knob's 66-unit travel inside its
+	/// track (on when its centre is right of the track's centre), the check boxes and the close button on the
+	/// background. Blank 100 x 50 pictures would leave the knob's centre right of the track's centre at both stops.</summary>
+	static void OptionArt()
+	{
+		Art("OptionMenu/ui_option01", 500, 320);
+		Art("OptionMenu/ui_option_onoff01", 146, 60);
+		Art("OptionMenu/ui_option_slide01", 54, 18);
+	}
+
+	static void Art(string path, int width, int height)
+	{
+		Texture2D t = new Texture2D(width, height);
+		t.name = path;
+		Resources.Register(path, t);
 	}
 
 	static GameObject Camera(string name)
