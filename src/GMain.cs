@@ -199,6 +199,8 @@ public class GMain
 	{
 		// 랭킹 서버 접속
 		BrateBex.Ranking.Prilevik.CommGame2Prilevik.SecondWorldWar commGame = BrateBex.Ranking.Prilevik.CommGame2Prilevik.SecondWorldWar.Instance;
+		m_ServerIp = PlayerPrefs.GetString("ServerIp", m_ServerIp);
+		m_ServerPort = PlayerPrefs.GetInt("ServerPort", m_ServerPort);
 
 		uint result = commGame.Initialize(m_ServerIp, m_ServerPort, m_SocketTimeout);
 		// The flag is cleared before the result is checked, so a failed attempt leaves the state

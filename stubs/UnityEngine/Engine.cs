@@ -317,6 +317,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
 		public static int GetInt(string key) { string v; return Values().TryGetValue(key, out v) && int.TryParse(v, out int i) ? i : 0; }
 		public static string GetString(string key) { string v; return Values().TryGetValue(key, out v) ? v : ""; }
+		public static int GetInt(string key, int defaultValue) { return HasKey(key) ? GetInt(key) : defaultValue; }
+		public static string GetString(string key, string defaultValue) { return HasKey(key) ? GetString(key) : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 		public static void SetString(string key, string value) { Set(key, value); }
 	}

@@ -24,6 +24,10 @@ public static class Play
 	public static void Restart(params string[] settings)
 	{
 		typeof(GMain).GetField("_GMain", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		// The ranking library's singletons: a new run has no connection left from the last one.
+		BrateBex.Ranking.Prilevik.CommGame2Prilevik.SecondWorldWar.Instance.Uninitialize();
+		foreach (Type t in new[] { typeof(BrateBex.Ranking.Prilevik.CommGame2Prilevik.SecondWorldWar), typeof(BrateBex.Ranking.Prilevik.CommGame2Prilevik.PrilevikProxyServer) })
+			t.GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Host.Start(PrefsPath, 1234, settings);
 	}
 

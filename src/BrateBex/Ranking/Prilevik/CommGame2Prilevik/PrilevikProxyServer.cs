@@ -286,8 +286,14 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 			if( client.Client != null )
 			{
-				client.EndConnect( ar );
-				m_eventConnect.Set();
+				try
+				{
+					client.EndConnect( ar );
+					m_eventConnect.Set();
+				}
+				catch( SocketException )
+				{
+				}
 			}
 		}
 
