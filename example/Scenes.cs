@@ -134,8 +134,12 @@ public static class Scenes
 	static void Company()
 	{
 		Camera("Main Camera").AddComponent<CompanyScript>();
-		for (int i = 1; i <= 5; i++)
-			Island("Com" + i, -24f + 4f * (i % 2), -12f + 6f * (i - 1), 0, 0, 30, false);
-		Island("Enemy", 20f, 0f, 3, 0, 30, true);
+		// Under the demonstrations' cues, in 800 x 480 GUI points (12 points a world unit): Com1 and
+		// Enemy under page 1's two taps, all five Com bases inside page 2's drag box (20,100)-(370,320),
+		// each near enough to Enemy for its units to arrive before the demonstration loops.
+		float[,] com = { { 250, 235 }, { 180, 130 }, { 320, 130 }, { 150, 290 }, { 330, 290 } };
+		for (int i = 0; i < 5; i++)
+			Island("Com" + (i + 1), (com[i, 0] - 400f) / 12f, (240f - com[i, 1]) / 12f, 0, 0, 30, false);
+		Island("Enemy", (700f - 400f) / 12f, (240f - 175f) / 12f, 3, 0, 30, true);
 	}
 }

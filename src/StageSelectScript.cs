@@ -943,7 +943,9 @@ public class StageSelectScript : MonoBehaviour
 			m_bIsDrag = true;
 		}
 		
-		if( Input.GetMouseButtonUp(0) )
+		// An arrow button answers in OnGUI after this frame's release was read here, so its nudge
+		// is taken up on the next frame as a release.
+		if( Input.GetMouseButtonUp(0) || m_bButtonClick )
 		{
 			float fDist = m_vOriginCenter.x - m_fCenterOffset;
 			
