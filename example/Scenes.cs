@@ -112,13 +112,16 @@ public static class Scenes
 			map.m_RefAirPrefab = IslandPrefab(4);
 			return;
 		}
-		// The same placeholder layout for every stage: two bases a side and two neutral ones.
-		Island("Island0", -22f, -8f, 0, 0, 30, true);
-		Island("Island1", -22f, 8f, 0, 2, 30, true);
-		Island("Island2", 0f, -10f, 2, 1, 10, true);
-		Island("Island3", 0f, 10f, 2, 4, 10, true);
-		Island("Island4", 22f, -8f, 3, 0, 20, true);
-		Island("Island5", 22f, 8f, 3, 3, 20, true);
+		// The same placeholder layout for every stage (screen x = 400 + 12 * x, y = 240 - 12 * z):
+		// two player bunkers left, two enemy air bases in the middle (the front one weak), two
+		// neutral bases right. Sent at once, the player's troops take both enemy bases before the
+		// enemy's warm-up ends; left alone, the faster-growing air bases overrun the player.
+		Island("Island0", -10f, -6f, 0, 0, 40, true);
+		Island("Island1", -10f, 6f, 0, 0, 40, true);
+		Island("Island2", 14f, -12f, 2, 1, 12, true);
+		Island("Island3", 14f, 12f, 2, 2, 10, true);
+		Island("Island4", 2f, -5f, 3, 4, 30, true);
+		Island("Island5", 2f, 5f, 3, 4, 5, true);
 	}
 
 	static GameObject IslandPrefab(int kind)

@@ -477,13 +477,10 @@ public class ForceScript : MonoBehaviour {
 				DestroyImmediate(m_MoveVehicleList [i].m_HaloClone);
 				DestroyImmediate(m_MoveVehicleList [i].m_TankClone);
 				DestroyImmediate(m_MoveVehicleList [i].m_3DLineClone);
-				// Removing from the list while iterating shifts later entries down; the index is
-				// reset to 0 and then incremented by the loop, so entry 0 is skipped for the rest
-				// of this frame and the remaining entries are revisited.
+				// Removing from the list while iterating shifts later entries down; the index
+				// steps back one so the loop's increment lands on the entry that moved into i.
 				m_MoveVehicleList.Remove(m_MoveVehicleList [i]);
-				// Entries already handled earlier this frame are visited again, so their arrive
-				// time and position advance twice in this frame.
-				i = 0;
+				i--;
 			}
 			else
 			{
