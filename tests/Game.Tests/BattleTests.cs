@@ -152,7 +152,8 @@ public class BattleTests
 	public void LeftAloneThePlayerLosesEveryBaseAndTheLossLoadsTheResult()
 	{
 		ToBattle();
-		Until(() => Application.loadedLevelName == "ResultScene", 200f);
+		Until(() => Enumerable.Range(0, 6).All(i => Base(i).m_NationIndex != 0), 200f);
+		Until(() => Application.loadedLevelName == "ResultScene", 30f);
 		Assert.False(GMain.GetInstance().IsWin());
 		Host.Frame(2);
 		Assert.Equal("0", Play.SavedValue("SkillPoint"));
@@ -170,26 +171,33 @@ public class BattleTests
 		Assert.Equal(40, Troops(P0));
 
 		Play.ClickOn("PauseMenu/ui_pause_A_EN00");	// options, over the battle
-		Assert.NotNull(Play.Drawn("OptionMenu/close_ui_01", "Button"));
+		Play.ClickOn("OptionMenu/Check_Window");	// Korean: the pause menu changes its pictures
 		Play.ClickOn("OptionMenu/close_ui_01");
-		Play.ClickOn("PauseMenu/ui_pause_E_EN00");	// continue
+		foreach (string b in new[] { "E", "D", "C", "B", "A" })
+			Assert.NotNull(Play.Drawn("PauseMenu/ui_pause_" + b + "_00", "Button"));
+		Play.ClickOn("PauseMenu/ui_pause_E_00");	// continue
 		Assert.Equal(1f, Time.timeScale);
 		Host.Wait(5f);
 		Assert.True(Troops(P0) > 40);
 
 		Host.Key("escape");
-		Play.ClickOn("PauseMenu/ui_pause_D_EN00");	// restart
+		Play.ClickOn("PauseMenu/ui_pause_D_00");	// restart
 		Assert.Equal("BattleScene_000", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(40, Troops(P0));
 
 		Host.Key("escape");
-		Play.ClickOn("PauseMenu/ui_pause_C_EN00");	// stage select
+		Play.ClickOn("PauseMenu/ui_pause_C_00");	// stage select
 		Assert.Equal("StageSelect", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
+	}
 
+	[Fact]
+	public void PauseMenuLeavesForTheMainMenu()
+	{
 		ToBattle();
 		Host.Key("escape");
-		Play.ClickOn("PauseMenu/ui_pause_B_EN00");	// main menu
+		Play.ClickOn("PauseMenu/ui_pause_B_EN00");
 		Assert.Equal("Mainmenu", Application.loadedLevelName);
 		Assert.Equal(1f, Time.timeScale);
 	}
