@@ -85,7 +85,7 @@ public static class Host
 		Frame(1);
 	}
 
-	/// <summary>The scene's name, what the last frame drew, and each TextMesh's text at its screen position.</summary>
+	/// <summary>The scene's name, what the last frame drew, each TextMesh's text and each textured object's picture at its screen position.</summary>
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -100,6 +100,15 @@ public static class Host
 				if (tm == null || !go.active) continue;
 				Vector3 p = cam.WorldToScreenPoint(go.transform.position);
 				sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "Text ({0:F0},{1:F0}) {2}", p.x, Screen.height - p.y, tm.text));
+			}
+		// Each active object drawn with a picture (the map, the bases by nation and kind, the units) at its screen position.
+		if (cam != null)
+			foreach (GameObject go in Engine.Objects)
+			{
+				Texture tex = go.active && go.GetComponent<TextMesh>() == null ? go.renderer.material.GetTexture("_MainTex") : null;
+				if (tex == null) continue;
+				Vector3 p = cam.WorldToScreenPoint(go.transform.position);
+				sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "Sprite ({0:F0},{1:F0}) {2}", p.x, Screen.height - p.y, tex.name));
 			}
 		return sb.ToString();
 	}

@@ -268,6 +268,7 @@ namespace UnityEngine
 		public Color GetColor(string name) { Color c; return m_colors.TryGetValue(name, out c) ? c : Color.white; }
 		public void SetColor(string name, Color c) { m_colors[name] = c; }
 		public void SetTexture(string name, Texture t) { m_textures[name] = t; }
+		public Texture GetTexture(string name) { Texture t; return m_textures.TryGetValue(name, out t) ? t : null; }
 		public void SetTextureScale(string name, Vector2 s) { m_scales[name] = s; }
 
 		internal void CopyFrom(Material m)

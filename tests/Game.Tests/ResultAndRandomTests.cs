@@ -1,0 +1,279 @@
+// Issues 7 and 8: the random battle (difficulty choice, generated map, rewards, replay) and the
+// result screen, progress saving and the ending. Random battles are played through the host: a
+// small player reads the bases from `show` (their pictures by nation and their troop labels)
+// and clicks a base of its own, then a target.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+public class ResultAndRandomTests
+{
+	readonly ITestOutputHelper o;
+	public ResultAndRandomTests(ITestOutputHelper o) { this.o = o; }
+
+	class Base { public float X, Y; public string Nation; public int Troops; }
+
+	static float[] At(string line)
+	{
+		string[] xy = line.Substring(line.IndexOf('(') + 1, line.IndexOf(')') - line.IndexOf('(') - 1).Split(',');
+		return new[] { float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture) };
+	}
+
+	/// <summary>The bases that `show` lists: picture "Island/NATION_KIND" at the base, the troop label just above it.</summary>
+	static List<Base> Bases()
+	{
+		string[] lines = Play.Show().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+		List<Base> bases = new List<Base>();
+		foreach (string l in lines.Where(l => l.StartsWith("Sprite") && l.Contains(" Island/")))
+		{
+			float[] p = At(l);
+			string tex = l.Substring(l.IndexOf(" Island/") + 8).ToLowerInvariant();
+			string label = lines.Where(t => t.StartsWith("Text")).OrderBy(t => Math.Abs(At(t)[0] - p[0]) + Math.Abs(At(t)[1] + 41f - p[1])).First();
+			bases.Add(new Base { X = p[0], Y = p[1], Nation = tex.Substring(0, tex.IndexOf('_')), Troops = int.Parse(label.Substring(label.LastIndexOf(' ') + 1)) });
+		}
+		return bases;
+	}
+
+	static bool Mine(Base b) { return b.Nation == "combined" || b.Nation == "soviet"; }
+	static bool Enemy(Base b) { return b.Nation == "germany" || b.Nation == "japan"; }
+
+	/// <summary>The lines of `show` that draw the map: its picture, the bases and their troops.</summary>
+	static string[] Map() { return Play.Show().Split('\n').Where(l => l.StartsWith("Sprite") || l.StartsWith("Text")).ToArray(); }
+
+	static void ClickLast(string texture)
+	{
+		GUI.Drawn d = Engine.Drawn.Last(x => x.Text == texture && x.Kind == "Button");
+		Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f);
+	}
+
+	/// <summary>Main menu, random mode, the row of that difficulty, Go.</summary>
+	static void StartRandom(float rowY)
+	{
+		Play.ClickOn("MenuImage/main_en_Random mode00");
+		Host.Click(300, rowY);
+		ClickLast("Background/ui_previous_button01_c");
+		Host.Frame(2);
+	}
+
+	/// <summary>Plays until the battle ends: each own base sends half its troops to the weakest enemy base, or to the weakest neutral one while the enemy is stronger.</summary>
+	static void PlayToWin()
+	{
+		for (int round = 0; round < 300 && Application.loadedLevelName == "RandomMap"; round++)
+		{
+			List<Base> all = Bases();
+			List<Base> mine = all.Where(Mine).ToList();
+			foreach (Base m in mine.Where(b => b.Troops >= 10))
+			{
+				Base target = all.Where(Enemy).OrderBy(b => b.Troops).FirstOrDefault();
+				if (target == null || target.Troops >= m.Troops / 2)
+					target = all.Where(b => !Mine(b) && b.Troops < m.Troops / 2).OrderBy(b => b.Troops).FirstOrDefault() ?? target;
+				if (target == null) continue;
+				Host.Click(m.X, m.Y);
+				Host.Click(target.X, target.Y);
+				Host.Wait(1f);
+				if (Application.loadedLevelName != "RandomMap") return;
+			}
+			Host.Wait(1f);
+		}
+	}
+
+	/// <summary>Starts a campaign battle as StageIntro does.</summary>
+	static void StartCampaign(int stage, int mode)
+	{
+		GMain.GetInstance().SetStageInfo(stage, mode);
+		Application.LoadLevel("Loading");
+		Host.Frame(3);
+		Assert.StartsWith("scene BattleScene_" + stage.ToString("000"), Play.Show());
+	}
+
+	/// <summary>Lets the battle run, then ends it as MainGameScript does when the last base of a side falls.</summary>
+	static void EndBattle(float seconds, bool win)
+	{
+		Host.Wait(seconds);
+		GMain.GetInstance().EndGame();
+		GMain.GetInstance().SetResult(win);
+		Application.LoadLevel("ResultScene");
+		Host.Frame(2);
+		Assert.StartsWith("scene ResultScene", Play.Show());
+	}
+
+	static string Saved(string key) { return Play.SavedValue(key); }
+
+	// Issue 8: the four rows save the random difficulty; Back returns to the main menu.
+	[Fact]
+	public void RandomModeRowsSaveTheDifficultyAndBackReturnsToTheMenu()
+	{
+		Play.Start();
+		Play.ClickOn("MenuImage/main_en_Random mode00");
+		Assert.StartsWith("scene RandomSelectMenu", Play.Show());
+		string[] rows = { "Easy", "Normal", "Hard", "Crazy" };
+		for (int i = 0; i < rows.Length; i++)
+		{
+			GUI.Drawn row = Play.Drawn(rows[i], "Label");
+			Host.Click(row.Rect.x + 300f, row.Rect.y + row.Rect.height / 2f);
+			Assert.Equal(91f + 70f * i - (i > 0 ? 0f : 0f), Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y, 0);
+			Assert.Equal(i.ToString(), Saved("RanDifficulty"));
+		}
+		Play.ClickOn("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene Mainmenu", Play.Show());
+
+		Play.Restart();
+		Play.ClickOn("MenuImage/main_en_Random mode00");
+		Assert.Equal(301f, Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y);
+	}
+
+	// Issue 8: Go shows Loading, then a map drawn by the code: the player's nation, enemy and neutral bases.
+	[Fact]
+	public void GoLoadsARandomMapWithThePlayersEnemyAndNeutralBases()
+	{
+		Play.Start();
+		System.IO.StringWriter scenes = new System.IO.StringWriter();
+		Host.Out = scenes;
+		try { StartRandom(330); }
+		finally { Host.Out = System.IO.TextWriter.Null; }
+		Assert.Contains("scene Loading\nscene RandomMap", scenes.ToString().Replace("\r", ""));
+		Assert.Contains(Map(), l => l.StartsWith("Sprite (400,240) Background/cwk/"));
+		List<Base> bases = Bases();
+		List<Base> mine = bases.Where(Mine).ToList();
+		Assert.InRange(mine.Count, 1, 2);
+		Assert.Single(mine.Select(b => b.Nation).Distinct());
+		Assert.Equal(new[] { "germany", "japan" }, bases.Where(Enemy).Select(b => b.Nation).OrderBy(n => n));
+		Assert.InRange(bases.Count(b => b.Nation == "un"), 4, 11);
+		Assert.NotNull(Play.Drawn("Reward: 100 Point", "Label"));
+	}
+
+	// Issues 8 and 7: a random win saves the play and win counts and the reward; Next draws a new map.
+	[Fact]
+	public void RandomWinSavesCountsAndRewardAndNextDrawsANewMap()
+	{
+		Play.Start();
+		StartRandom(260);
+		string[] first = Map();
+		Assert.NotNull(Play.Drawn("Reward: 60 Point", "Label"));
+		PlayToWin();
+		Assert.StartsWith("scene ResultScene", Play.Show());
+		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_victory"));
+		Assert.NotNull(Play.Drawn("1Game / 1Win", "Label"));
+		Assert.Equal("1", Saved("PlayCount"));
+		Assert.Equal("1", Saved("WinCount"));
+		Assert.Equal("60", Saved("SkillPoint"));
+		Assert.Null(Play.Drawn("Background/ui_again_button01_e", "Label"));
+
+		ClickLast("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene RandomMap", Play.Show());
+		Assert.NotEqual(first, Map());
+	}
+
+	// Issues 8 and 7: a random loss saves the play count only; Restart (result screen, then pause menu) replays the same map.
+	[Fact]
+	public void RandomLossRestartReplaysTheSameMap()
+	{
+		Play.Start();
+		StartRandom(330);
+		string[] first = Map();
+		PlayToWin();
+		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
+		Assert.NotNull(Play.Drawn("1Game / 0Win", "Label"));
+		Assert.Equal("1", Saved("PlayCount"));
+		Assert.Equal("0", Saved("WinCount"));
+		Assert.Equal("0", Saved("SkillPoint"));
+
+		Play.ClickOn("Background/ui_previous_button01_c");
+		Host.Frame(1);
+		Assert.StartsWith("scene RandomMap", Play.Show());
+		Assert.Equal(first, Map());
+
+		Host.Wait(20);
+		Host.Key("escape");
+		Play.ClickOn("PauseMenu/ui_pause_D_EN00");
+		Host.Frame(1);
+		Assert.Equal(first, Map());
+	}
+
+	// Issue 7: a campaign win shows time and badge, saves the best result, opens the next stage; Next goes there.
+	[Fact]
+	public void CampaignWinSavesTheResultAndOpensTheNextStage()
+	{
+		Play.Start();
+		Play.ClickOn("MenuImage/main_en_Scenario mode00");
+		StartCampaign(3, 1);
+		EndBattle(50.5f, true);
+		Assert.NotNull(Play.Drawn("00:00:50", "Label"));
+		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
+		Assert.NotNull(Play.Drawn("Reward Point : +15\nOwn Point : 15", "Label"));
+		Assert.Equal("50", Saved("03ClearTime01"));
+		Assert.Equal("3", Saved("03iStar01"));
+		Assert.Equal("1", Saved("04iOpen01"));
+		Assert.Equal("6", Saved("LevelPoint"));
+		Assert.Equal("15", Saved("SkillPoint"));
+
+		// Restart replays stage 3; a slower second win keeps the best time and badge and earns no more points.
+		Play.ClickOn("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene BattleScene_003", Play.Show());
+		EndBattle(120.5f, true);
+		Assert.Equal(2, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
+		Assert.Equal("50", Saved("03ClearTime01"));
+		Assert.Equal("3", Saved("03iStar01"));
+		Assert.Equal("15", Saved("SkillPoint"));
+
+		ClickLast("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene StageSelect", Play.Show());
+		Assert.NotNull(Play.Drawn("5. Battle of Britain", "Label"));
+		Assert.Equal(220f, Engine.Drawn.Single(d => d.Kind == "Button" && d.Text == "" && d.Rect.x == 60f).Rect.y);
+	}
+
+	// Issue 7: after the last stage, Next goes to the ending; a click there fades out to StageSelect.
+	[Fact]
+	public void LastStageWinLeadsToTheEndingThenStageSelect()
+	{
+		Play.Start();
+		StartCampaign(21, 0);
+		EndBattle(30, true);
+		Assert.Equal("1", Saved("00iOpen01"));
+		ClickLast("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene EndingScene", Play.Show());
+		Assert.NotNull(Play.Drawn("Background/ending00"));
+		Assert.NotNull(Play.Drawn("Gentleman, Well done.\nBut, the real battle begins now.", "Label"));
+		Host.Click(400, 240);
+		Host.Wait(1.5f);
+		Assert.StartsWith("scene EndingScene", Play.Show());
+		Host.Wait(1f);
+		Assert.StartsWith("scene StageSelect", Play.Show());
+	}
+
+	// Issue 7: a loss opens nothing; Restart reloads the same stage; the other button returns to the main menu.
+	[Fact]
+	public void CampaignLossUnlocksNothingAndRestartReloadsTheStage()
+	{
+		Play.Start();
+		StartCampaign(5, 0);
+		EndBattle(30, false);
+		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
+		Assert.Null(Play.Drawn("ResultMenuFolder/ui_medal"));
+		Assert.Equal("0", Saved("05ClearTime00"));
+		Assert.Equal("0", Saved("06iOpen00"));
+		Assert.Equal("0", Saved("SkillPoint"));
+
+		Play.ClickOn("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene BattleScene_005", Play.Show());
+		EndBattle(5, false);
+		Assert.Null(Play.Drawn("Background/ui_main_button01_b", "Button"));
+		ClickLast("Background/ui_previous_button01_c");
+		Assert.StartsWith("scene Mainmenu", Play.Show());
+	}
+
+	// Issue 7: Escape on the result screen returns to the main menu.
+	[Fact]
+	public void EscapeOnTheResultScreenReturnsToTheMainMenu()
+	{
+		Play.Start();
+		StartCampaign(0, 0);
+		EndBattle(5, true);
+		Host.Key("escape");
+		Assert.StartsWith("scene Mainmenu", Play.Show());
+	}
+}
