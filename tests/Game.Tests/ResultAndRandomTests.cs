@@ -175,7 +175,8 @@ public class ResultAndRandomTests
 		Play.Start();
 		StartRandom(330);
 		string[] first = Map();
-		PlayToWin();
+		for (int i = 0; i < 600 && Application.loadedLevelName == "RandomMap"; i++)
+			Host.Wait(1f); // the player does nothing; the enemy takes every base
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
 		Assert.NotNull(Play.Drawn("1Game / 0Win", "Label"));
 		Assert.Equal("1", Saved("PlayCount"));
