@@ -595,6 +595,7 @@ public class GMain
 		m_gameInfo.m_iHdItemCount = PlayerPrefs.GetInt("HdItemCount");
 		m_gameInfo.m_iRandomDifficult = PlayerPrefs.GetInt("RanDifficulty");
 		m_iCurStage = PlayerPrefs.GetInt("CurrentStage");
+		m_iLastStage = m_iCurStage;
 		m_iBGMOn = PlayerPrefs.GetInt("BGMSound");
 		m_iSoundOn = PlayerPrefs.GetInt("EffectSound");
 		m_iVibrationOn = PlayerPrefs.GetInt("Vibration");

@@ -227,6 +227,24 @@ public class ResultAndRandomTests
 		Assert.Equal(220f, Engine.Drawn.Single(d => d.Kind == "Button" && d.Text == "" && d.Rect.x == 60f).Rect.y);
 	}
 
+	// Issue 7: the saved stage position survives a new run of the game followed by a loss.
+	[Fact]
+	public void SavedStagePositionSurvivesARestartAndALoss()
+	{
+		Play.Start();
+		StartCampaign(3, 1);
+		EndBattle(50.5f, true);
+		Assert.Equal("4", Saved("CurrentStage"));
+
+		Play.Restart();
+		StartCampaign(4, 1);
+		EndBattle(5, false);
+		Assert.Equal("4", Saved("CurrentStage"));
+		Play.Restart();
+		Play.ClickOn("MenuImage/main_en_Scenario mode00");
+		Assert.NotNull(Play.Drawn("5. Battle of Britain", "Label"));
+	}
+
 	// Issue 7: after the last stage, Next goes to the ending; a click there fades out to StageSelect.
 	[Fact]
 	public void LastStageWinLeadsToTheEndingThenStageSelect()
