@@ -8,13 +8,9 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class ResultAndRandomTests
 {
-	readonly ITestOutputHelper o;
-	public ResultAndRandomTests(ITestOutputHelper o) { this.o = o; }
-
 	class Base { public float X, Y; public string Nation; public int Troops; }
 
 	static float[] At(string line)
@@ -50,11 +46,17 @@ public class ResultAndRandomTests
 		Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f);
 	}
 
+	static void ClickRow(string row)
+	{
+		GUI.Drawn d = Play.Drawn(row, "Label");
+		Host.Click(d.Rect.x + 300f, d.Rect.y + d.Rect.height / 2f);
+	}
+
 	/// <summary>Main menu, random mode, the row of that difficulty, Go.</summary>
-	static void StartRandom(float rowY)
+	static void StartRandom(string row)
 	{
 		Play.ClickOn("MenuImage/main_en_Random mode00");
-		Host.Click(300, rowY);
+		ClickRow(row);
 		ClickLast("Background/ui_previous_button01_c");
 		Host.Frame(2);
 	}
@@ -113,9 +115,8 @@ public class ResultAndRandomTests
 		string[] rows = { "Easy", "Normal", "Hard", "Crazy" };
 		for (int i = 0; i < rows.Length; i++)
 		{
-			GUI.Drawn row = Play.Drawn(rows[i], "Label");
-			Host.Click(row.Rect.x + 300f, row.Rect.y + row.Rect.height / 2f);
-			Assert.Equal(91f + 70f * i - (i > 0 ? 0f : 0f), Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y, 0);
+			ClickRow(rows[i]);
+			Assert.Equal(91f + 70f * i, Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y);
 			Assert.Equal(i.ToString(), Saved("RanDifficulty"));
 		}
 		Play.ClickOn("Background/ui_previous_button01_c");
@@ -133,7 +134,7 @@ public class ResultAndRandomTests
 		Play.Start();
 		System.IO.StringWriter scenes = new System.IO.StringWriter();
 		Host.Out = scenes;
-		try { StartRandom(330); }
+		try { StartRandom("Crazy"); }
 		finally { Host.Out = System.IO.TextWriter.Null; }
 		Assert.Contains("scene Loading\nscene RandomMap", scenes.ToString().Replace("\r", ""));
 		Assert.Contains(Map(), l => l.StartsWith("Sprite (400,240) Background/cwk/"));
@@ -151,7 +152,7 @@ public class ResultAndRandomTests
 	public void RandomWinSavesCountsAndRewardAndNextDrawsANewMap()
 	{
 		Play.Start();
-		StartRandom(260);
+		StartRandom("Hard");
 		string[] first = Map();
 		Assert.NotNull(Play.Drawn("Reward: 60 Point", "Label"));
 		PlayToWin();
@@ -173,7 +174,7 @@ public class ResultAndRandomTests
 	public void RandomLossRestartReplaysTheSameMap()
 	{
 		Play.Start();
-		StartRandom(330);
+		StartRandom("Crazy");
 		string[] first = Map();
 		for (int i = 0; i < 600 && Application.loadedLevelName == "RandomMap"; i++)
 			Host.Wait(1f); // the player does nothing; the enemy takes every base
@@ -188,7 +189,8 @@ public class ResultAndRandomTests
 		Assert.StartsWith("scene RandomMap", Play.Show());
 		Assert.Equal(first, Map());
 
-		Host.Wait(20);
+		Host.Wait(20f);
+		Assert.NotEqual(first, Map());
 		Host.Key("escape");
 		Play.ClickOn("PauseMenu/ui_pause_D_EN00");
 		Host.Frame(1);
