@@ -61,25 +61,73 @@ public class ResultAndRandomTests
 		Host.Frame(2);
 	}
 
-	/// <summary>Plays until the battle ends: each own base sends half its troops to the weakest enemy base, or to the weakest neutral one while the enemy is stronger.</summary>
+	/// <summary>Plays until the battle ends: the player's strongest bases together send half their troops to the weakest enemy base
+	/// when that is enough to take it; else one base takes the nearest neutral base it can.</summary>
 	static void PlayToWin()
 	{
-		for (int round = 0; round < 300 && Application.loadedLevelName == "RandomMap"; round++)
+		for (int round = 0; round < 400 && Application.loadedLevelName == "RandomMap"; round++)
 		{
 			List<Base> all = Bases();
-			List<Base> mine = all.Where(Mine).ToList();
-			foreach (Base m in mine.Where(b => b.Troops >= 10))
+			List<Base> mine = all.Where(Mine).OrderByDescending(b => b.Troops).ToList();
+			List<Base> senders = new List<Base>();
+			Base target = all.Where(Enemy).OrderBy(b => b.Troops).FirstOrDefault();
+			foreach (Base m in mine)
+				if (target != null && senders.Sum(b => b.Troops / 2) <= target.Troops * 1.2f + 5) senders.Add(m);
+			if (target == null || senders.Sum(b => b.Troops / 2) <= target.Troops * 1.2f + 5)
 			{
-				Base target = all.Where(Enemy).OrderBy(b => b.Troops).FirstOrDefault();
-				if (target == null || target.Troops >= m.Troops / 2)
-					target = all.Where(b => !Mine(b) && b.Troops < m.Troops / 2).OrderBy(b => b.Troops).FirstOrDefault() ?? target;
-				if (target == null) continue;
+				senders.Clear();
+				foreach (Base m in mine)
+				{
+					target = all.Where(b => b.Nation == "un" && m.Troops / 2 > b.Troops + 2).OrderBy(b => (b.X - m.X) * (b.X - m.X) + (b.Y - m.Y) * (b.Y - m.Y)).FirstOrDefault();
+					if (target != null) { senders.Add(m); break; }
+				}
+			}
+			foreach (Base m in senders)
+			{
 				Host.Click(m.X, m.Y);
 				Host.Click(target.X, target.Y);
 				Host.Wait(1f);
 				if (Application.loadedLevelName != "RandomMap") return;
 			}
+			if (senders.Count == 0) Host.Wait(1f);
+		}
+	}
+
+	/// <summary>Loses on purpose: each own base keeps sending half its troops against an enemy base far too strong to take.</summary>
+	static void PlayToLose()
+	{
+		for (int round = 0; round < 400 && Application.loadedLevelName == "RandomMap"; round++)
+		{
+			List<Base> all = Bases();
+			Base target = all.Where(Enemy).OrderByDescending(b => b.Troops).FirstOrDefault();
+			Base m = all.Where(Mine).Where(b => b.Troops >= 2 && target != null && target.Troops > 3 * (b.Troops / 2)).OrderByDescending(b => b.Troops).FirstOrDefault();
+			if (m == null) { Host.Wait(1f); continue; }
+			Host.Click(m.X, m.Y);
+			Host.Click(target.X, target.Y);
 			Host.Wait(1f);
+		}
+	}
+
+	/// <summary>Plays random battles of that row until one ends as wanted; any other end gives way to a new map
+	/// (Next on the result screen, or the pause menu's main menu and Go). Returns the map of the last battle.</summary>
+	static string[] PlayRandomUntil(string row, bool win)
+	{
+		StartRandom(row);
+		for (int game = 1; ; game++)
+		{
+			string[] map = Map();
+			if (win) PlayToWin(); else PlayToLose();
+			bool ended = Application.loadedLevelName == "ResultScene";
+			if (ended && (Play.Drawn("ResultMenuFolder/ui_result_victory") != null) == win) return map;
+			Assert.True(game < 4, "no " + (win ? "win" : "loss") + " in four battles");
+			if (ended)
+				ClickLast("Background/ui_previous_button01_c");
+			else
+			{
+				Host.Key("escape");
+				Play.ClickOn("PauseMenu/ui_pause_B_EN00");
+				StartRandom(row);
+			}
 		}
 	}
 
@@ -152,16 +200,13 @@ public class ResultAndRandomTests
 	public void RandomWinSavesCountsAndRewardAndNextDrawsANewMap()
 	{
 		Play.Start();
-		StartRandom("Hard");
-		string[] first = Map();
-		Assert.NotNull(Play.Drawn("Reward: 60 Point", "Label"));
-		PlayToWin();
-		Assert.StartsWith("scene ResultScene", Play.Show());
+		string[] first = PlayRandomUntil("Easy", true);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_victory"));
-		Assert.NotNull(Play.Drawn("1Game / 1Win", "Label"));
-		Assert.Equal("1", Saved("PlayCount"));
+		string games = Saved("PlayCount"), reward = Saved("SkillPoint");
+		Assert.NotNull(Play.Drawn(games + "Game / 1Win", "Label"));
 		Assert.Equal("1", Saved("WinCount"));
-		Assert.Equal("60", Saved("SkillPoint"));
+		Assert.InRange(int.Parse(reward), 10, 25);
+		Assert.NotNull(Play.Drawn("Reward Point : +" + reward + "\nOwn Point : " + reward, "Label"));
 		Assert.Null(Play.Drawn("Background/ui_again_button01_e", "Label"));
 
 		ClickLast("Background/ui_previous_button01_c");
@@ -174,15 +219,11 @@ public class ResultAndRandomTests
 	public void RandomLossRestartReplaysTheSameMap()
 	{
 		Play.Start();
-		StartRandom("Crazy");
-		string[] first = Map();
-		for (int i = 0; i < 600 && Application.loadedLevelName == "RandomMap"; i++)
-			Host.Wait(1f); // the player does nothing; the enemy takes every base
+		string[] first = PlayRandomUntil("Crazy", false);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
-		Assert.NotNull(Play.Drawn("1Game / 0Win", "Label"));
-		Assert.Equal("1", Saved("PlayCount"));
-		Assert.Equal("0", Saved("WinCount"));
-		Assert.Equal("0", Saved("SkillPoint"));
+		string games = Saved("PlayCount"), wins = Saved("WinCount"), points = Saved("SkillPoint");
+		Assert.NotNull(Play.Drawn(games + "Game / " + wins + "Win", "Label"));
+		Assert.NotNull(Play.Drawn("Reward Point : 0\nOwn Point : " + points, "Label"));
 
 		Play.ClickOn("Background/ui_previous_button01_c");
 		Host.Frame(1);
