@@ -20,6 +20,7 @@ public static class Host
 	public static void Start(string prefsPath, int seed, IEnumerable<string> settings)
 	{
 		Engine.Reset(prefsPath, seed);
+		s_mouse = Vector3.zero;
 		Scenes.RegisterAssets();
 		Engine.SceneBuilder = name =>
 		{

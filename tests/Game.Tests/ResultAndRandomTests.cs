@@ -117,6 +117,7 @@ public class ResultAndRandomTests
 		{
 			string[] map = Map();
 			if (win) PlayToWin(); else PlayToLose();
+			Host.Frame(1);
 			bool ended = Application.loadedLevelName == "ResultScene";
 			if (ended && (Play.Drawn("ResultMenuFolder/ui_result_victory") != null) == win) return map;
 			Assert.True(game < 4, "no " + (win ? "win" : "loss") + " in four battles");
