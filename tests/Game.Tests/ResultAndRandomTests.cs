@@ -145,6 +145,7 @@ public class ResultAndRandomTests
 	static void EndBattle(float seconds, bool win)
 	{
 		Host.Wait(seconds);
+		Assert.StartsWith("scene BattleScene_", Play.Show());
 		GMain.GetInstance().EndGame();
 		GMain.GetInstance().SetResult(win);
 		Application.LoadLevel("ResultScene");
@@ -245,30 +246,32 @@ public class ResultAndRandomTests
 	{
 		Play.Start();
 		Play.ClickOn("MenuImage/main_en_Scenario mode00");
-		StartCampaign(3, 1);
-		EndBattle(50.5f, true);
-		Assert.NotNull(Play.Drawn("00:00:50", "Label"));
+		StartCampaign(0, 0);
+		EndBattle(30.5f, true);
+		Assert.NotNull(Play.Drawn("00:00:30", "Label"));
 		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
 		Assert.NotNull(Play.Drawn("Reward Point : +15\nOwn Point : 15", "Label"));
-		Assert.Equal("50", Saved("03ClearTime01"));
-		Assert.Equal("3", Saved("03iStar01"));
-		Assert.Equal("1", Saved("04iOpen01"));
+		Assert.Equal("30", Saved("00ClearTime00"));
+		Assert.Equal("3", Saved("00iStar00"));
+		Assert.Equal("1", Saved("01iOpen00"));
+		Assert.Equal("0", Saved("01iOpen01"));
 		Assert.Equal("6", Saved("LevelPoint"));
 		Assert.Equal("15", Saved("SkillPoint"));
 
-		// Restart replays stage 3; a slower second win keeps the best time and badge and earns no more points.
+		// Restart replays stage 0; a slower second win keeps the best time and badge and earns no more points.
 		Play.ClickOn("Background/ui_previous_button01_c");
-		Assert.StartsWith("scene BattleScene_003", Play.Show());
-		EndBattle(120.5f, true);
+		Assert.StartsWith("scene BattleScene_000", Play.Show());
+		EndBattle(70.5f, true);
 		Assert.Equal(2, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
-		Assert.Equal("50", Saved("03ClearTime01"));
-		Assert.Equal("3", Saved("03iStar01"));
-		Assert.Equal("15", Saved("SkillPoint"));
+		Assert.NotNull(Play.Drawn("Reward Point : +0\nOwn Point : 15", "Label"));
+		Assert.Equal("30", Saved("00ClearTime00"));
+		Assert.Equal("3", Saved("00iStar00"));
+		Assert.Equal("6", Saved("LevelPoint"));
 
 		ClickLast("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene StageSelect", Play.Show());
-		Assert.NotNull(Play.Drawn("5. Battle of Britain", "Label"));
-		Assert.Equal(220f, Engine.Drawn.Single(d => d.Kind == "Button" && d.Text == "" && d.Rect.x == 60f).Rect.y);
+		Assert.NotNull(Play.Drawn("2. Winter War", "Label"));
+		Assert.Equal(130f, Engine.Drawn.Single(d => d.Kind == "Button" && d.Text == "" && d.Rect.x == 60f).Rect.y);
 	}
 
 	// Issue 7: the saved stage position survives a new run of the game followed by a loss.
