@@ -8,12 +8,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Battle;
 
 public class BattleTests
 {
-	// Where `show` lists each base's troop count; the base itself sits 41 px below its count.
-	static readonly (int x, int y) P0 = (280, 271), P1 = (280, 127), N2 = (568, 343),
-		N3 = (568, 55), E4 = (424, 259), E5 = (424, 139);
 	static readonly (int x, int y)[] Bases = { P0, P1, N2, N3, E4, E5 };
 	// The skill icons: air attack, reinforcement, nuclear strike; their counts are listed at y 458.
 	static readonly (int x, int y) Attack = (40, 460), Reinforce = (112, 460), Nuclear = (192, 460);
@@ -22,26 +20,7 @@ public class BattleTests
 	static void ToBattle()
 	{
 		Play.Start();
-		Play.ClickOn("MenuImage/main_en_Scenario mode00");
-		Host.Wait(1f);
-		Play.ClickOn("StageSelect/Easy", "Label");
-		Host.Click(400, 240);
-		Host.Wait(3f);
-		Play.ClickOn("Background/ui_go_button01_e", "Label");
-		Until(() => Application.loadedLevelName == "BattleScene_000", 10f);
-		Host.Frame(1);
-	}
-
-	/// <summary>Runs frames until the condition holds; returns the frames run.</summary>
-	static int Until(Func<bool> done, float seconds)
-	{
-		int frames = 0;
-		while (!done())
-		{
-			Assert.True(frames++ < seconds / Engine.FrameStep, "still not done after " + seconds + " s\n" + Play.Show());
-			Host.Frame(1);
-		}
-		return frames;
+		Battle.To();
 	}
 
 	/// <summary>Every TextMesh count that `show` lists, by its screen position.</summary>
@@ -59,11 +38,6 @@ public class BattleTests
 	static List<((int x, int y) at, string text)> Units() { return Texts().Where(t => !Bases.Contains(t.at) && t.at.y != 458).ToList(); }
 
 	static ForceScript Base(int i) { return GameObject.Find("Island" + i).GetComponent<ForceScript>(); }
-
-	static void Select((int x, int y) at) { Host.Click(at.x, at.y); }
-
-	/// <summary>A box around both player bases.</summary>
-	static void DragAroundPlayerBases() { Host.Drag(220, 90, 340, 370); }
 
 	/// <summary>Press on a skill icon, hold over the base whose count is at `at`, release there.</summary>
 	static void UseSkill((int x, int y) icon, (int x, int y) at) { Host.Drag(icon.x, icon.y, at.x, at.y + 41); }

@@ -54,3 +54,52 @@ public static class Play
 		return null;
 	}
 }
+
+/// <summary>The campaign battle on the host's placeholder layout (the same for every stage), played with clicks.</summary>
+public static class Battle
+{
+	// Where `show` lists each base's troop count; the base itself sits 41 px below its count.
+	public static readonly (int x, int y) P0 = (280, 271), P1 = (280, 127), N2 = (568, 343),
+		N3 = (568, 55), E4 = (424, 259), E5 = (424, 139);
+
+	/// <summary>From the main menu: campaign, the stage in the middle at that difficulty, its intro, Go, loading: the battle.</summary>
+	public static void To(string mode = "Easy")
+	{
+		Play.ClickOn("MenuImage/main_en_Scenario mode00");
+		Host.Wait(1f);
+		Play.ClickOn("StageSelect/" + mode, "Label");
+		Host.Click(400, 240);
+		Host.Wait(3f);
+		Play.ClickOn("Background/ui_go_button01_e", "Label");
+		Until(() => Application.loadedLevelName.StartsWith("BattleScene_"), 10f);
+		Host.Frame(1);
+	}
+
+	/// <summary>Runs frames until the condition holds; returns the frames run.</summary>
+	public static int Until(Func<bool> done, float seconds)
+	{
+		int frames = 0;
+		while (!done())
+		{
+			Assert.True(frames++ < seconds / Engine.FrameStep, "still not done after " + seconds + " s\n" + Play.Show());
+			Host.Frame(1);
+		}
+		return frames;
+	}
+
+	public static void Select((int x, int y) at) { Host.Click(at.x, at.y); }
+
+	/// <summary>A box around both player bases.</summary>
+	public static void DragAroundPlayerBases() { Host.Drag(220, 90, 340, 370); }
+
+	/// <summary>Wins: once the player's sends are allowed, both player bases send half to each enemy base in turn.</summary>
+	public static void TakeEnemyBases()
+	{
+		Host.Wait(1.2f);	// the player's sends are throttled to one a second from the start
+		DragAroundPlayerBases();
+		Select(E4);
+		Host.Wait(1.1f);
+		DragAroundPlayerBases();
+		Select(E5);
+	}
+}

@@ -1,7 +1,7 @@
 // Issues 7 and 8: the random battle (difficulty choice, generated map, rewards, replay) and the
-// result screen, progress saving and the ending. Random battles are played through the host: a
-// small player reads the bases from `show` (their pictures by nation and their troop labels)
-// and clicks a base of its own, then a target.
+// result screen, progress saving and the ending. Battles are played through the host: campaign
+// ones as BattleTests does (Battle in Play.cs); in random ones a small player reads the bases from
+// `show` (their pictures by nation and their troop labels) and clicks a base of its own, then a target.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -132,25 +132,12 @@ public class ResultAndRandomTests
 		}
 	}
 
-	/// <summary>Starts a campaign battle as StageIntro does.</summary>
-	static void StartCampaign(int stage, int mode)
+	/// <summary>Plays the campaign battle to its end with clicks (both enemy bases taken, or the player idle), then shows the result.</summary>
+	static void PlayCampaign(bool win)
 	{
-		GMain.GetInstance().SetStageInfo(stage, mode);
-		Application.LoadLevel("Loading");
-		Host.Frame(3);
-		Assert.StartsWith("scene BattleScene_" + stage.ToString("000"), Play.Show());
-	}
-
-	/// <summary>Lets the battle run, then ends it as MainGameScript does when the last base of a side falls.</summary>
-	static void EndBattle(float seconds, bool win)
-	{
-		Host.Wait(seconds);
-		Assert.StartsWith("scene BattleScene_", Play.Show());
-		GMain.GetInstance().EndGame();
-		GMain.GetInstance().SetResult(win);
-		Application.LoadLevel("ResultScene");
-		Host.Frame(2);
-		Assert.StartsWith("scene ResultScene", Play.Show());
+		if (win) Battle.TakeEnemyBases();
+		Battle.Until(() => Application.loadedLevelName == "ResultScene", win ? 20f : 200f);
+		Host.Frame(1);
 	}
 
 	static string Saved(string key) { return Play.SavedValue(key); }
@@ -245,26 +232,27 @@ public class ResultAndRandomTests
 	public void CampaignWinSavesTheResultAndOpensTheNextStage()
 	{
 		Play.Start();
-		Play.ClickOn("MenuImage/main_en_Scenario mode00");
-		StartCampaign(0, 0);
-		EndBattle(30.5f, true);
-		Assert.NotNull(Play.Drawn("00:00:30", "Label"));
+		Battle.To();
+		PlayCampaign(true);
+		Assert.NotNull(Play.Drawn("00:00:06", "Label"));
 		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
 		Assert.NotNull(Play.Drawn("Reward Point : +15\nOwn Point : 15", "Label"));
-		Assert.Equal("30", Saved("00ClearTime00"));
+		Assert.Equal("6", Saved("00ClearTime00"));
 		Assert.Equal("3", Saved("00iStar00"));
 		Assert.Equal("1", Saved("01iOpen00"));
 		Assert.Equal("0", Saved("01iOpen01"));
 		Assert.Equal("6", Saved("LevelPoint"));
 		Assert.Equal("15", Saved("SkillPoint"));
 
-		// Restart replays stage 0; a slower second win keeps the best time and badge and earns no more points.
+		// Restart replays stage 0; a slower second win keeps the best time and earns no more points.
 		Play.ClickOn("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene BattleScene_000", Play.Show());
-		EndBattle(70.5f, true);
-		Assert.Equal(2, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
+		Host.Wait(3f);
+		PlayCampaign(true);
+		Assert.NotNull(Play.Drawn("00:00:10", "Label"));
+		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
 		Assert.NotNull(Play.Drawn("Reward Point : +0\nOwn Point : 15", "Label"));
-		Assert.Equal("30", Saved("00ClearTime00"));
+		Assert.Equal("6", Saved("00ClearTime00"));
 		Assert.Equal("3", Saved("00iStar00"));
 		Assert.Equal("6", Saved("LevelPoint"));
 
@@ -279,13 +267,16 @@ public class ResultAndRandomTests
 	public void SavedStagePositionSurvivesARestartAndALoss()
 	{
 		Play.Start();
-		StartCampaign(3, 1);
-		EndBattle(50.5f, true);
+		Play.Restart("CurrentStage=3", "03iOpen01=1");
+		Battle.To("Normal");
+		PlayCampaign(true);
 		Assert.Equal("4", Saved("CurrentStage"));
 
 		Play.Restart();
-		StartCampaign(4, 1);
-		EndBattle(5, false);
+		Battle.To("Normal");
+		Assert.StartsWith("scene BattleScene_004", Play.Show());
+		PlayCampaign(false);
+		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
 		Assert.Equal("4", Saved("CurrentStage"));
 		Play.Restart();
 		Play.ClickOn("MenuImage/main_en_Scenario mode00");
@@ -297,8 +288,10 @@ public class ResultAndRandomTests
 	public void LastStageWinLeadsToTheEndingThenStageSelect()
 	{
 		Play.Start();
-		StartCampaign(21, 0);
-		EndBattle(30, true);
+		Play.Restart("CurrentStage=21", "21iOpen00=1");
+		Battle.To();
+		Assert.StartsWith("scene BattleScene_021", Play.Show());
+		PlayCampaign(true);
 		Assert.Equal("1", Saved("00iOpen01"));
 		ClickLast("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene EndingScene", Play.Show());
@@ -316,8 +309,9 @@ public class ResultAndRandomTests
 	public void CampaignLossUnlocksNothingAndRestartReloadsTheStage()
 	{
 		Play.Start();
-		StartCampaign(5, 0);
-		EndBattle(30, false);
+		Play.Restart("CurrentStage=5", "05iOpen00=1");
+		Battle.To();
+		PlayCampaign(false);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
 		Assert.Null(Play.Drawn("ResultMenuFolder/ui_medal"));
 		Assert.Equal("0", Saved("05ClearTime00"));
@@ -326,7 +320,7 @@ public class ResultAndRandomTests
 
 		Play.ClickOn("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene BattleScene_005", Play.Show());
-		EndBattle(5, false);
+		PlayCampaign(false);
 		Assert.Null(Play.Drawn("Background/ui_main_button01_b", "Button"));
 		ClickLast("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene Mainmenu", Play.Show());
@@ -337,8 +331,8 @@ public class ResultAndRandomTests
 	public void EscapeOnTheResultScreenReturnsToTheMainMenu()
 	{
 		Play.Start();
-		StartCampaign(0, 0);
-		EndBattle(5, true);
+		Battle.To();
+		PlayCampaign(true);
 		Host.Key("escape");
 		Assert.StartsWith("scene Mainmenu", Play.Show());
 	}
