@@ -26,7 +26,6 @@ public class OptionsAndStoreTests
 		Host.Drag(r.x + r.width / 2f, r.y + r.height / 2f, r.x + r.width / 2f + dx, r.y + r.height / 2f);
 	}
 
-	static void ClickAt(GUI.Drawn d) { Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f); }
 
 	static string LabelAt(float x, float y)
 	{
@@ -82,7 +81,7 @@ public class OptionsAndStoreTests
 		OpenOptions();
 		AudioSource button = Audio("Sound Button");
 
-		ClickAt(All(CheckBox, "Button")[0]);
+		Play.ClickAt(All(CheckBox, "Button")[0]);
 		Assert.Equal("0", Play.SavedValue("Language"));
 		Assert.NotNull(Play.Drawn("환경설정", "Label"));
 		Assert.NotNull(Play.Drawn("OptionMenu/ui_gamedate_reset_01", "Button"));
@@ -91,10 +90,10 @@ public class OptionsAndStoreTests
 
 		// The language already set: no sound, nothing changes.
 		int sounds = button.m_playCount;
-		ClickAt(All(CheckBox, "Button")[0]);
+		Play.ClickAt(All(CheckBox, "Button")[0]);
 		Assert.Equal(sounds, button.m_playCount);
 
-		ClickAt(All(CheckBox, "Button")[1]);
+		Play.ClickAt(All(CheckBox, "Button")[1]);
 		Assert.Equal("1", Play.SavedValue("Language"));
 		Assert.NotNull(Play.Drawn("OPTION", "Label"));
 		Assert.NotNull(Play.Drawn("MenuImage/main_en_Scenario mode00", "Texture"));
@@ -156,7 +155,7 @@ public class OptionsAndStoreTests
 		OpenOptions();
 		float on = All(Knob, "Texture")[0].Rect.x;
 		DragKnob(0, -66f);
-		ClickAt(All(CheckBox, "Button")[0]);
+		Play.ClickAt(All(CheckBox, "Button")[0]);
 
 		Play.Restart();
 		Assert.Equal(0, Audio("Sound BGM").m_playCount);

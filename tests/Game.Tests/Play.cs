@@ -44,8 +44,11 @@ public static class Play
 	{
 		GUI.Drawn d = Drawn(text, kind);
 		Assert.True(d != null, "not drawn: " + text + "\n" + Show());
-		Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f);
+		ClickAt(d);
 	}
+
+	/// <summary>Clicks the middle of one thing the last frame drew.</summary>
+	public static void ClickAt(GUI.Drawn d) { Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f); }
 
 	public static string SavedValue(string key)
 	{

@@ -42,8 +42,7 @@ public class ResultAndRandomTests
 
 	static void ClickLast(string texture)
 	{
-		GUI.Drawn d = Engine.Drawn.Last(x => x.Text == texture && x.Kind == "Button");
-		Host.Click(d.Rect.x + d.Rect.width / 2f, d.Rect.y + d.Rect.height / 2f);
+		Play.ClickAt(Engine.Drawn.Last(x => x.Text == texture && x.Kind == "Button"));
 	}
 
 	static void ClickRow(string row)
@@ -140,8 +139,6 @@ public class ResultAndRandomTests
 		Host.Frame(1);
 	}
 
-	static string Saved(string key) { return Play.SavedValue(key); }
-
 	// Issue 8: the four rows save the random difficulty; Back returns to the main menu.
 	[Fact]
 	public void RandomModeRowsSaveTheDifficultyAndBackReturnsToTheMenu()
@@ -154,7 +151,7 @@ public class ResultAndRandomTests
 		{
 			ClickRow(rows[i]);
 			Assert.Equal(91f + 70f * i, Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y);
-			Assert.Equal(i.ToString(), Saved("RanDifficulty"));
+			Assert.Equal(i.ToString(), Play.SavedValue("RanDifficulty"));
 		}
 		Play.ClickOn("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene Mainmenu", Play.Show());
@@ -191,9 +188,9 @@ public class ResultAndRandomTests
 		Play.Start();
 		string[] first = PlayRandomUntil("Easy", true);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_victory"));
-		string games = Saved("PlayCount"), reward = Saved("SkillPoint");
+		string games = Play.SavedValue("PlayCount"), reward = Play.SavedValue("SkillPoint");
 		Assert.NotNull(Play.Drawn(games + "Game / 1Win", "Label"));
-		Assert.Equal("1", Saved("WinCount"));
+		Assert.Equal("1", Play.SavedValue("WinCount"));
 		Assert.InRange(int.Parse(reward), 10, 25);
 		Assert.NotNull(Play.Drawn("Reward Point : +" + reward + "\nOwn Point : " + reward, "Label"));
 		Assert.Null(Play.Drawn("Background/ui_again_button01_e", "Label"));
@@ -210,7 +207,7 @@ public class ResultAndRandomTests
 		Play.Start();
 		string[] first = PlayRandomUntil("Crazy", false);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
-		string games = Saved("PlayCount"), wins = Saved("WinCount"), points = Saved("SkillPoint");
+		string games = Play.SavedValue("PlayCount"), wins = Play.SavedValue("WinCount"), points = Play.SavedValue("SkillPoint");
 		Assert.NotNull(Play.Drawn(games + "Game / " + wins + "Win", "Label"));
 		Assert.NotNull(Play.Drawn("Reward Point : 0\nOwn Point : " + points, "Label"));
 
@@ -237,12 +234,12 @@ public class ResultAndRandomTests
 		Assert.NotNull(Play.Drawn("00:00:06", "Label"));
 		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
 		Assert.NotNull(Play.Drawn("Reward Point : +15\nOwn Point : 15", "Label"));
-		Assert.Equal("6", Saved("00ClearTime00"));
-		Assert.Equal("3", Saved("00iStar00"));
-		Assert.Equal("1", Saved("01iOpen00"));
-		Assert.Equal("0", Saved("01iOpen01"));
-		Assert.Equal("6", Saved("LevelPoint"));
-		Assert.Equal("15", Saved("SkillPoint"));
+		Assert.Equal("6", Play.SavedValue("00ClearTime00"));
+		Assert.Equal("3", Play.SavedValue("00iStar00"));
+		Assert.Equal("1", Play.SavedValue("01iOpen00"));
+		Assert.Equal("0", Play.SavedValue("01iOpen01"));
+		Assert.Equal("6", Play.SavedValue("LevelPoint"));
+		Assert.Equal("15", Play.SavedValue("SkillPoint"));
 
 		// Restart replays stage 0; a slower second win keeps the best time and earns no more points.
 		Play.ClickOn("Background/ui_previous_button01_c");
@@ -252,9 +249,9 @@ public class ResultAndRandomTests
 		Assert.NotNull(Play.Drawn("00:00:10", "Label"));
 		Assert.Equal(3, Engine.Drawn.Count(d => d.Text == "ResultMenuFolder/ui_medal"));
 		Assert.NotNull(Play.Drawn("Reward Point : +0\nOwn Point : 15", "Label"));
-		Assert.Equal("6", Saved("00ClearTime00"));
-		Assert.Equal("3", Saved("00iStar00"));
-		Assert.Equal("6", Saved("LevelPoint"));
+		Assert.Equal("6", Play.SavedValue("00ClearTime00"));
+		Assert.Equal("3", Play.SavedValue("00iStar00"));
+		Assert.Equal("6", Play.SavedValue("LevelPoint"));
 
 		ClickLast("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene StageSelect", Play.Show());
@@ -270,14 +267,14 @@ public class ResultAndRandomTests
 		Play.Restart("CurrentStage=3", "03iOpen01=1");
 		Battle.To("Normal");
 		PlayCampaign(true);
-		Assert.Equal("4", Saved("CurrentStage"));
+		Assert.Equal("4", Play.SavedValue("CurrentStage"));
 
 		Play.Restart();
 		Battle.To("Normal");
 		Assert.StartsWith("scene BattleScene_004", Play.Show());
 		PlayCampaign(false);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
-		Assert.Equal("4", Saved("CurrentStage"));
+		Assert.Equal("4", Play.SavedValue("CurrentStage"));
 		Play.Restart();
 		Play.ClickOn("MenuImage/main_en_Scenario mode00");
 		Assert.NotNull(Play.Drawn("5. Battle of Britain", "Label"));
@@ -292,7 +289,7 @@ public class ResultAndRandomTests
 		Battle.To();
 		Assert.StartsWith("scene BattleScene_021", Play.Show());
 		PlayCampaign(true);
-		Assert.Equal("1", Saved("00iOpen01"));
+		Assert.Equal("1", Play.SavedValue("00iOpen01"));
 		ClickLast("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene EndingScene", Play.Show());
 		Assert.NotNull(Play.Drawn("Background/ending00"));
@@ -314,9 +311,9 @@ public class ResultAndRandomTests
 		PlayCampaign(false);
 		Assert.NotNull(Play.Drawn("ResultMenuFolder/ui_result_fail_e"));
 		Assert.Null(Play.Drawn("ResultMenuFolder/ui_medal"));
-		Assert.Equal("0", Saved("05ClearTime00"));
-		Assert.Equal("0", Saved("06iOpen00"));
-		Assert.Equal("0", Saved("SkillPoint"));
+		Assert.Equal("0", Play.SavedValue("05ClearTime00"));
+		Assert.Equal("0", Play.SavedValue("06iOpen00"));
+		Assert.Equal("0", Play.SavedValue("SkillPoint"));
 
 		Play.ClickOn("Background/ui_previous_button01_c");
 		Assert.StartsWith("scene BattleScene_005", Play.Show());
