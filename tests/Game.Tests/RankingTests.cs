@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using BrateBex.Ranking.Prilevik.CommGame2Prilevik;
 using UnityEngine;
 using Xunit;
@@ -152,6 +153,46 @@ public class RankingTests
 		Assert.Equal(new uint[] { 1, 1, 0 }, rows.Select(r => r.Level));
 		Assert.Equal(new uint[] { 20, 10, 999 }, rows.Select(r => r.Point));
 		lib.Uninitialize();
+	}
+
+	/// <summary>A server that answers every request on every connection with a hello whose result is a refusal, until the client resets.</summary>
+	static void RefuseEachRequest(TcpClient client)
+	{
+		NetworkStream stream = client.GetStream();
+		byte[] header = new byte[4];
+		try
+		{
+			while (stream.ReadAtLeast(header, 4, false) == 4 && stream.ReadAtLeast(new byte[(header[0] << 8) + header[1]], (header[0] << 8) + header[1], false) > 0)
+			{
+				HelloPacket refusal = new HelloPacket { m_resultCode = (uint)ERR_CODE.ERR_INVALID_PARAMETER_VALUE };
+				refusal.PrepareSendBuffer();
+				stream.Write(refusal.EncodedBuffer.Buffer, 0, refusal.EncodedBuffer.Size);
+			}
+		}
+		catch (System.IO.IOException) { }
+	}
+
+	[Fact]
+	public void AConnectionWhoseHelloIsRefusedIsNotUsedAgain()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int connections = 0;
+		new Thread(() =>
+		{
+			try { while (true) { TcpClient c = listener.AcceptTcpClient(); connections++; new Thread(() => RefuseEachRequest(c)) { IsBackground = true }.Start(); } }
+			catch (SocketException) { }
+		}) { IsBackground = true }.Start();
+		SecondWorldWar lib = SecondWorldWar.Instance;
+		lib.Uninitialize();
+		lib.Initialize("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 2000);
+
+		bool exists = false;
+		Assert.Equal((uint)ERR_CODE.ERR_INVALID_PARAMETER_VALUE, lib.CheckUserID(User("alpha1"), ref exists));
+		Assert.Equal((uint)ERR_CODE.ERR_INVALID_PARAMETER_VALUE, lib.CheckUserID(User("alpha1"), ref exists));
+		Assert.Equal(2, connections);
+		lib.Uninitialize();
+		listener.Stop();
 	}
 
 	[Fact]

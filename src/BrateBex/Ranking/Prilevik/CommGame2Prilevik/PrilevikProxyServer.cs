@@ -356,6 +356,16 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 							}
 						}
 						hello.Dispose();
+
+						// 인사가 실패한 연결은 닫아 다음 요청이 새로 접속하게 하고, 호출자가
+						// 그 결과 코드를 돌려주도록 닫은 소켓을 넘긴다.
+						if( errCode != (uint)ERR_CODE.ERR_SUCCESS && m_socket != null )
+						{
+							PrilevikSocket refused = m_socket;
+							m_socket = null;
+							refused.Close();
+							return refused;
+						}
 					}
 					else
 					{
