@@ -120,7 +120,7 @@ public class CreateUserScript : MonoBehaviour
 
 		// The buttons are mirrored around their pivots like NetworkMsgScript's, so the caption
 		// drawn after each sits on its button.
-		Vector2 vAdjust = new Vector2(290f, 135f);
+		Vector2 vAdjust = m_matGUI.MultiplyPoint3x4( new Vector3(290f, 135f, 0f) );
 		GUIUtility.ScaleAroundPivot( new Vector2(-1,1), vAdjust );	// 화면 전환
 		adjustX = m_bButtonHover[0] ? -10 : 0;
 		if (GUI.Button( new Rect( fDrawX + 20 + adjustX, fDrawY, 128, 53 ), string.Empty, YesButtonStyle ) )
@@ -132,7 +132,7 @@ public class CreateUserScript : MonoBehaviour
 		adjustX += m_bButtonHover[0] ? 20 : 0;
 		GUI.Label( new Rect( fDrawX + 32 + adjustX, fDrawY, 150, 50 ), m_texButtonYes );
 
-		vAdjust = new Vector2(500f, 135f);
+		vAdjust = m_matGUI.MultiplyPoint3x4( new Vector3(500f, 135f, 0f) );
 		GUIUtility.ScaleAroundPivot( new Vector2(-1,1), vAdjust );	// 화면 전환
 		adjustX = m_bButtonHover[1] ? -10 : 0;
 		if (GUI.Button( new Rect( fDrawX + 227 + adjustX, fDrawY, 128, 53 ), string.Empty, NoButtonStyle ) )

@@ -116,7 +116,7 @@ public class MessageBoxScript : MonoBehaviour
 		GUI.Label( new Rect( m_GuiRect.x / fLabelScale, m_GuiRect.y - (60 / fLabelScale), m_GuiRect.width / fLabelScale, m_GuiRect.height / fLabelScale ), m_strMSG, TxtStyle );
 		GUI.matrix = m_matGUI;
 
-		Vector2 vAdjust = new Vector2(344f, 135f);
+		Vector2 vAdjust = m_matGUI.MultiplyPoint3x4( new Vector3(344f, 135f, 0f) );
 		// A -1 x-scale around the pivot mirrors the button horizontally; the same call after it
 		// undoes the mirror, so the pair must stay together.
 		GUIUtility.ScaleAroundPivot( new Vector2(-1,1), vAdjust );	// 화면 전환
@@ -132,7 +132,7 @@ public class MessageBoxScript : MonoBehaviour
 		adjustX += m_bButtonHover[0] ? 20 : 0;		
 		GUI.Label( new Rect( fDrawX + 20 + adjustX, fDrawY, 150, 50 ), m_texButtonOK );
 
-		vAdjust = new Vector2(474f, 135f);
+		vAdjust = m_matGUI.MultiplyPoint3x4( new Vector3(474f, 135f, 0f) );
 		GUIUtility.ScaleAroundPivot( new Vector2(-1,1), vAdjust );	// 화면 전환
 		adjustX = m_bButtonHover[1] ? -10 : 0; 
 		if (GUI.Button( new Rect( fDrawX + 150 + adjustX, fDrawY, 128, 53 ), string.Empty, NoButtonStyle ) )

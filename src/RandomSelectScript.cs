@@ -315,7 +315,7 @@ public class RandomSelectScript : MonoBehaviour {
 
 		// next button draw
 		
-		Vector2 pivot = new Vector2(695.0f, 405.0f);
+		Vector2 pivot = m_uiMat.MultiplyPoint3x4(new Vector3(695.0f, 405.0f, 0.0f));
 		// Mirrors the GUI horizontally about x = 695 so the shared "previous" button background
 		// faces the other way. The button rect is given in mirrored space: xMax - 180 = 620 lands
 		// at 770 - 150 = 620 on screen, matching the hover rect in Update.

@@ -264,7 +264,7 @@ public class RankingSceneScript : MonoBehaviour {
 				// row limit in this tab.
 				if(10 < RowID && false == m_TopOrUserList)
 				{
-					if(iRank <= m_iMyRank-4)
+					if(iRank <= m_iMyRank-3)
 						continue;
 				}	
 
@@ -363,7 +363,7 @@ public class RankingSceneScript : MonoBehaviour {
 		//다음버튼
 		int ptx = 0;
 		{
-			Vector2 pivotPoint = new Vector2 (665f, 372f);
+			Vector2 pivotPoint = m_uiMat.MultiplyPoint3x4 (new Vector3 (665f, 372f, 0f));
 			
 			// Mirrors the GUI horizontally around the pivot so the previous-button art serves as a
 			// forward button; the second call below undoes the flip before the label.

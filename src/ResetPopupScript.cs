@@ -103,7 +103,7 @@ public class ResetPopupScript : MonoBehaviour {
 
 		int ptx;
 		{
-			Vector2 pivotPoint = new Vector2 (344f, 135f);
+			Vector2 pivotPoint = m_matGUI.MultiplyPoint3x4 (new Vector3 (344f, 135f, 0f));
 			
 			// Flips the button horizontally around the pivot so the previous-button art faces the
 			// other way; the matching call after the button undoes the flip.
@@ -133,7 +133,7 @@ public class ResetPopupScript : MonoBehaviour {
 		}
 
 		{
-			Vector2 pivotPoint = new Vector2 (474f, 135f);
+			Vector2 pivotPoint = m_matGUI.MultiplyPoint3x4 (new Vector3 (474f, 135f, 0f));
 
 			GUIUtility.ScaleAroundPivot (new Vector2 (-1, 1), pivotPoint);
 

@@ -377,7 +377,7 @@ public class ResultScript : MonoBehaviour {
         
         fDX = 504;
 
-        Vector2 v = new Vector2(fDX + 75, fDY);
+        Vector2 v = m.MultiplyPoint3x4(new Vector3(fDX + 75, fDY, 0));
 
         // Mirrors the next button horizontally around its centre so it reuses the left-pointing
         // art. The second call after the button reverses the mirror so later drawing is not

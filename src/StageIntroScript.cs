@@ -252,7 +252,7 @@ public class StageIntroScript : MonoBehaviour
 			// 695 is the centre of the go button (800 - 180 + 75), so the mirror below flips that
 			// button in place. This lets it reuse the back button's arrow textures pointing the
 			// other way.
-			Vector2 PivotPoint = new Vector2(695.0f , 405.0f);
+			Vector2 PivotPoint = m.MultiplyPoint3x4(new Vector3(695.0f , 405.0f, 0.0f));
 			GUIUtility.ScaleAroundPivot(new Vector2(-1.0f, 1.0f), PivotPoint);	
 			if (m_bButtonHover [1]) {
 				iOffset = -10;

@@ -628,7 +628,7 @@ public class StageSelectScript : MonoBehaviour
 		int iOffset;
 	
 		#region 이전 화면 버튼
-		Vector2 vPivot = new Vector2(135f, 372f);
+		Vector2 vPivot = m_uiMat.MultiplyPoint3x4(new Vector3(135f, 372f, 0f));
 		if( m_bButtonHover[0] )
 			iOffset = 50;
 		else
@@ -648,7 +648,7 @@ public class StageSelectScript : MonoBehaviour
 		#endregion
 
 		#region 스킬스토어 화면 버튼
-		vPivot = new Vector2(665f, 372f);
+		vPivot = m_uiMat.MultiplyPoint3x4(new Vector3(665f, 372f, 0f));
 		// Mirrors the GUI horizontally around the pivot so the previous-button textures serve as
 		// the next button; the second identical call undoes the flip, and the label after it is
 		// drawn unmirrored.
