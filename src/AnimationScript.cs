@@ -90,7 +90,7 @@ public class AnimationScript : MonoBehaviour {
 				this.renderer.material.SetTexture("_MainTex", m_VehicleImg02);
 			}else if(m_AniFrameInx == 2 && m_VehicleImg03 != null){
 				this.renderer.material.SetTexture("_MainTex", m_VehicleImg03);
-			}else if(m_AniFrameInx == 3 && m_VehicleImg04 != null){
+			}else if(m_AniFrameInx == 3 && 3 < m_TotalFrame && m_VehicleImg04 != null){
 				this.renderer.material.SetTexture("_MainTex", m_VehicleImg04);
 			}
 			m_AniFrameInx ++;
@@ -117,7 +117,7 @@ public class AnimationScript : MonoBehaviour {
 		if(a_Nationindex == 0){//共和國
 			if(a_VehicleKind == 0){
 				// Changing groups does not reset m_AniFrameInx; a switch from 4 to 3 frames while
-				// at index 3 shows nothing that tick, then wraps to 0.
+				// at index 3 draws no fourth frame that tick, then wraps to 0.
 				m_TotalFrame = 4;
 				m_VehicleImg01 = this.m_CombSoldier01;
 				m_VehicleImg02 = this.m_CombSoldier02;

@@ -434,6 +434,7 @@ public class CompanyScript : MonoBehaviour
 		if( !m_bIsEnd ) {
 			if (Input.GetKeyDown("escape")) {
 				m_bIsEnd        = true;
+				m_bClick        = false;
 		
 				m_fNowFadeTime  = Time.time;
 				m_iFadeMode     = 1;			
@@ -441,14 +442,14 @@ public class CompanyScript : MonoBehaviour
 			}
 		}
             
-        // A tap released anywhere between the edge bands turns to the next page. The 80 px bands
-        // are left to the arrow buttons, which are 40 virtual units wide at each edge. Because the
-        // band is measured in real pixels, its virtual width changes with resolution.
+        // A tap released anywhere between the edge bands turns to the next page. The bands, 80
+        // virtual units scaled to real pixels, are left to the arrow buttons, which are 40 virtual
+        // units wide at each edge.
         if( m_bClick && Input.GetMouseButtonUp(0) ) {                
             Vector3 w = Input.mousePosition;		
 		
-		    if( w.x > 80 ) {
-			    if( Input.mousePosition.x < Screen.width-80 ) {
+		    if( w.x > 80 * (Screen.width/800f) ) {
+			    if( Input.mousePosition.x < Screen.width-80 * (Screen.width/800f) ) {
 				    m_iIndex++;
 				    GMain.GetInstance().PlayToButtonSound(GAME_SND.SND_BUTTON );// 버튼음
                     // Passing page 7 starts the fade-out. m_bClick is cleared so further taps
@@ -595,10 +596,10 @@ public class CompanyScript : MonoBehaviour
 
                 }
 
-                // The icon count is restored to 2 near the end of the phase, so it reads 2 again
-                // before the next loop.
+                // The icon count is restored to its starting 1 near the end of the phase, so it
+                // reads 1 again before the next loop.
                 if( m_ArriveTime < -3.5 ) {
-                    m_HiddenCount = 2;
+                    m_HiddenCount = 1;
 				    m_HDVText3DMesh.text     = m_HiddenCount.ToString();
                 }
 
@@ -2266,8 +2267,9 @@ public class CompanyScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the enemy's units in flight and their visuals, hides the selection guides, and seeds
-    /// the counts at 100 for the enemy, 50 for Com1 and 20 for the rest.
+    /// Clears the enemy's units in flight and their visuals, hides the selection guides and the
+    /// enemy's target marker, and seeds the counts at 100 for the enemy, 50 for Com1 and 20 for
+    /// the rest.
     /// </summary>
     void ResetTutorial()
     {
@@ -2288,6 +2290,7 @@ public class CompanyScript : MonoBehaviour
         for( int i=0; i<m_iComCount; i++ ) {
             m_ComForceSC[i].m_SelectGuideClone.active   = false;
         }
+        m_EnemyForceSC.m_TargetCombClone.active = false;
         m_bEnemySelect      = false;
         m_bComGo            = false;
 

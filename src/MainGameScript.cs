@@ -2384,7 +2384,7 @@ public class MainGameScript : MonoBehaviour {
 								&& (m_EachCandidateEm[temp].m_TotalDistance < m_CheckDist[4])) {
 								break;
 							}
-							if (2 != m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
+							if (2 == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
 								break;
 							}
 						} else if(    (tempMin != 1000000)
@@ -2971,6 +2971,11 @@ public class MainGameScript : MonoBehaviour {
 						}
 
 						sAKIndex = m_EachCandidateEm[temp].m_CandidateGoAtList[rC2].m_IslandIndex;
+						// A reinforcement plan lists the strongest bases first and can hold the
+						// threatened base itself, which does not send to itself.
+						if (sAKIndex == m_EachNationAI[iNation].m_NowTargetFIndex) {
+							continue;
+						}
 						ctargetObj = m_ForceIalandList[sAKIndex];
 						ctargetScript = (ForceScript)ctargetObj.GetComponent("ForceScript");
 						if (null != ctargetScript) {

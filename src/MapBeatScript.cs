@@ -91,11 +91,12 @@ public class MapBeatScript : MonoBehaviour
 		m_LandHeight = m_LandMaxSize.z - m_LandMinSize.z;
 		
 		//辺の大きさを調べる
-		//横幅の方が大きいならSizeは横幅を採用
+		//横幅の方が小さいならSizeは横幅を採用
 		float fSize = m_LandWidth;
 
-		//縦幅の方が大きいならSizeは縦幅を採用
-		if(m_LandWidth < m_LandHeight)
+		//縦幅の方が小さいならSizeは縦幅を採用
+		//正方格子が短い辺に収まるので、スポーン地点はフィールドの外に出ない
+		if(m_LandWidth > m_LandHeight)
 		{
 			fSize = m_LandHeight;
 		}

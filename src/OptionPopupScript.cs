@@ -516,8 +516,8 @@ public class OptionPopupScript : MonoBehaviour {
 
 			if (m_SelButton == OP_BUTTON.OP_BGM)
 			{
-				// This uses the texture's own width, not the scaled button rect width.
-				fHalfWidth = m_ButtonImg.width * 0.5f + m_vBGMPos.x;
+				// The knob's centre is taken from the scaled button rect, like the track's.
+				fHalfWidth = m_ButtonRect.width * 0.5f + m_vBGMPos.x;
 				
 				if (fPosX  > fHalfWidth)
 				{
@@ -549,7 +549,7 @@ public class OptionPopupScript : MonoBehaviour {
 			}
 			else if (m_SelButton == OP_BUTTON.OP_SOUND)
 			{
-				fHalfWidth = m_ButtonImg.width * 0.5f + m_vSoundPos.x;
+				fHalfWidth = m_ButtonRect.width * 0.5f + m_vSoundPos.x;
 				
 				if (fPosX  > fHalfWidth)
 				{
@@ -579,7 +579,7 @@ public class OptionPopupScript : MonoBehaviour {
 			}
 			else if (m_SelButton == OP_BUTTON.OP_VIBRATION)
 			{
-				fHalfWidth = m_ButtonImg.width * 0.5f + m_vVibPos.x;
+				fHalfWidth = m_ButtonRect.width * 0.5f + m_vVibPos.x;
 				
 				if (fPosX  > fHalfWidth)
 				{

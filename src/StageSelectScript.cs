@@ -506,7 +506,7 @@ public class StageSelectScript : MonoBehaviour
 	
 			if( fDist > 6.0f )
 			{
-				m_fCenterOffset -= m_fDragPoint - Input.mousePosition.x;
+				m_fCenterOffset -= ( m_fDragPoint - Input.mousePosition.x ) * m_vScreenScale.x;
 				m_fDragPoint = Input.mousePosition.x;
 			}
 		}
