@@ -1,4 +1,4 @@
-// Issues 7 and 8: the random battle (difficulty choice, generated map, rewards, replay) and the
+// The random battle (difficulty choice, generated map, rewards, replay) and the
 // result screen, progress saving and the ending. Battles are played through the host: campaign
 // ones as BattleTests does (Battle in Play.cs); in random ones a small player reads the bases from
 // `show` (their pictures by nation and their troop labels) and clicks a base of its own, then a target.
@@ -139,7 +139,7 @@ public class ResultAndRandomTests
 		Host.Frame(1);
 	}
 
-	// Issue 8: the four rows save the random difficulty; Back returns to the main menu.
+	// The four rows save the random difficulty; Back returns to the main menu.
 	[Fact]
 	public void RandomModeRowsSaveTheDifficultyAndBackReturnsToTheMenu()
 	{
@@ -161,7 +161,7 @@ public class ResultAndRandomTests
 		Assert.Equal(301f, Play.Drawn("StageSelect/ui_Wire entanglement").Rect.y);
 	}
 
-	// Issue 8: Go shows Loading, then a map drawn by the code: the player's nation, enemy and neutral bases.
+	// Go shows Loading, then a map drawn by the code: the player's nation, enemy and neutral bases.
 	[Fact]
 	public void GoLoadsARandomMapWithThePlayersEnemyAndNeutralBases()
 	{
@@ -181,7 +181,7 @@ public class ResultAndRandomTests
 		Assert.NotNull(Play.Drawn("Reward: 100 Point", "Label"));
 	}
 
-	// Issues 8 and 7: a random win saves the play and win counts and the reward; Next draws a new map.
+	// A random win saves the play and win counts and the reward; Next draws a new map.
 	[Fact]
 	public void RandomWinSavesCountsAndRewardAndNextDrawsANewMap()
 	{
@@ -200,7 +200,7 @@ public class ResultAndRandomTests
 		Assert.NotEqual(first, Map());
 	}
 
-	// Issues 8 and 7: a random loss saves the play count only; Restart (result screen, then pause menu) replays the same map.
+	// A random loss saves the play count only; Restart (result screen, then pause menu) replays the same map.
 	[Fact]
 	public void RandomLossRestartReplaysTheSameMap()
 	{
@@ -224,7 +224,7 @@ public class ResultAndRandomTests
 		Assert.Equal(first, Map());
 	}
 
-	// Issue 7: a campaign win shows time and badge, saves the best result, opens the next stage; Next goes there.
+	// A campaign win shows time and badge, saves the best result, opens the next stage; Next goes there.
 	[Fact]
 	public void CampaignWinSavesTheResultAndOpensTheNextStage()
 	{
@@ -259,7 +259,7 @@ public class ResultAndRandomTests
 		Assert.Equal(130f, Engine.Drawn.Single(d => d.Kind == "Button" && d.Text == "" && d.Rect.x == 60f).Rect.y);
 	}
 
-	// Issue 7: the saved stage position survives a new run of the game followed by a loss.
+	// The saved stage position survives a new run of the game followed by a loss.
 	[Fact]
 	public void SavedStagePositionSurvivesARestartAndALoss()
 	{
@@ -280,7 +280,7 @@ public class ResultAndRandomTests
 		Assert.NotNull(Play.Drawn("5. Battle of Britain", "Label"));
 	}
 
-	// Issue 7: after the last stage, Next goes to the ending; a click there fades out to StageSelect.
+	// After the last stage, Next goes to the ending; a click there fades out to StageSelect.
 	[Fact]
 	public void LastStageWinLeadsToTheEndingThenStageSelect()
 	{
@@ -301,7 +301,7 @@ public class ResultAndRandomTests
 		Assert.StartsWith("scene StageSelect", Play.Show());
 	}
 
-	// Issue 7: a loss opens nothing; Restart reloads the same stage; the other button returns to the main menu.
+	// A loss opens nothing; Restart reloads the same stage; the other button returns to the main menu.
 	[Fact]
 	public void CampaignLossUnlocksNothingAndRestartReloadsTheStage()
 	{
@@ -323,7 +323,7 @@ public class ResultAndRandomTests
 		Assert.StartsWith("scene Mainmenu", Play.Show());
 	}
 
-	// Issue 7: Escape on the result screen returns to the main menu.
+	// Escape on the result screen returns to the main menu.
 	[Fact]
 	public void EscapeOnTheResultScreenReturnsToTheMainMenu()
 	{
