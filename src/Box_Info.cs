@@ -43,9 +43,9 @@ public class Box_Info
 		int sizeY = (int)(pos2.y - pos1.y + 1.0f);
 
 		// rect setting
-		m_DrawRect.x = (float)pos1.x;
-		m_DrawRect.y = (float)pos1.y;
-		m_DrawRect.width = (float)sizeX;
-		m_DrawRect.height = (float)sizeY;
+		m_DrawRect.x = pos1.x;
+		m_DrawRect.y = pos1.y;
+		m_DrawRect.width = sizeX;
+		m_DrawRect.height = sizeY;
 	}
 }

@@ -211,7 +211,7 @@ public class CompanyScript : MonoBehaviour
         AtCloneHalo.transform.localScale = new Vector3( 4f, 0.2f, 4f );
 
 		worldPos.y  = 3.4f;
-		m_ATText3DNumObj =  (GameObject)(GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
+		m_ATText3DNumObj =  (GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
 		if( m_ATText3DNumObj != null )
 		{
 			m_ATVText3DMesh =  m_ATText3DNumObj.GetComponent<TextMesh>();			
@@ -245,7 +245,7 @@ public class CompanyScript : MonoBehaviour
         AAHalo.transform.localScale = new Vector3( 4f, 0.2f, 4f );
 
 		worldPos.y  = 3.4f;
-		m_AAText3DNumObj =  (GameObject)(GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
+		m_AAText3DNumObj =  (GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
 		if( m_AAText3DNumObj != null )
 		{
 			m_AAVText3DMesh =  m_AAText3DNumObj.GetComponent<TextMesh>();			
@@ -278,7 +278,7 @@ public class CompanyScript : MonoBehaviour
         HDHalo.transform.localScale = new Vector3( 4f, 0.2f, 4f );
 
 		worldPos.y  = 3.4f;
-		m_HDText3DNumObj =  (GameObject)(GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
+		m_HDText3DNumObj =  (GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), worldPos, Quaternion.Euler (90, 0, 0)); //shell
 		if( m_HDText3DNumObj != null )
 		{
 			m_HDVText3DMesh =  m_HDText3DNumObj.GetComponent<TextMesh>();			
@@ -356,9 +356,9 @@ public class CompanyScript : MonoBehaviour
 		vPos        = m_vTargetPos;
 		vPos.y      = 2;
 		vPos.z      += 8f;
-        m_SkillAniObj   = (GameObject)(GameObject) Instantiate(Resources.Load("Boom/SkillAniPrefab"), vPos, Quaternion.Euler (0, 180, 0));
+        m_SkillAniObj   = (GameObject) Instantiate(Resources.Load("Boom/SkillAniPrefab"), vPos, Quaternion.Euler (0, 180, 0));
 		if( m_SkillAniObj != null ) {
-			m_SkillAniSC    = (SkillAniScript)(SkillAniScript) m_SkillAniObj.GetComponent("SkillAniScript");
+			m_SkillAniSC    = (SkillAniScript) m_SkillAniObj.GetComponent("SkillAniScript");
 			// Texture 2 selects the bombing frames, per the numbering noted here.
 			if( m_SkillAniSC != null ) m_SkillAniSC.SetTexture(2);//0:해군 1:공군 2:폭격
             m_SkillAniObj.transform.localScale = new Vector3( 30f, 0.2f, 30f );
@@ -372,7 +372,7 @@ public class CompanyScript : MonoBehaviour
 		vPos.x      = m_vTargetPos.x + 3f;
 		vPos.y      = 2f; 
 		vPos.z      = m_vTargetPos.z + 3.4f; 
-        m_AAHaloObj = (GameObject)(GameObject) Instantiate(Resources.Load("Boom/SkillHaloPrefab"), vPos, Quaternion.Euler (0, 180, 0)); //shell
+        m_AAHaloObj = (GameObject) Instantiate(Resources.Load("Boom/SkillHaloPrefab"), vPos, Quaternion.Euler (0, 180, 0)); //shell
         m_AAHaloObj.transform.localScale    = new Vector3( 4f, 0.2f, 4f );
         m_AAHaloObj.renderer.material.color = new Color(0.2f,0.2f,0.2f,0.8f);
         m_AAHaloObj.active = false;
@@ -382,7 +382,7 @@ public class CompanyScript : MonoBehaviour
 		vPos.x      = m_vTargetPos.x + 3f;
 		vPos.y      = 2.2f;
 		vPos.z      = m_vTargetPos.z + 3.4f;
-		m_AAText3DObj    = (GameObject)(GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), vPos, Quaternion.Euler (90, 0, 0)); //shell
+		m_AAText3DObj    = (GameObject) Instantiate(	Resources.Load("Boom/SkillText3DPrefab"), vPos, Quaternion.Euler (90, 0, 0)); //shell
 		if( m_AAText3DObj != null )
 		{
 			TextMesh VText3DMesh =  m_AAText3DObj.GetComponent<TextMesh>();			

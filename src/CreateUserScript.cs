@@ -83,7 +83,7 @@ public class CreateUserScript : MonoBehaviour
 		ResetLanguage();
 
 		// GUI 출력 매트릭스 초기화
-		m_matGUI = Matrix4x4.Scale( new Vector3( (float)Screen.width / 800.0f, (float)Screen.height / 480.0f, 1f ) );
+		m_matGUI = Matrix4x4.Scale( new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1f ) );
 
 		// Starts hidden; NetworkMsgScript.RankingPage enables it.
 		this.enabled = false;
@@ -181,7 +181,7 @@ public class CreateUserScript : MonoBehaviour
 			Rect rtButton2 = new Rect( 427f, 310f, 150f, 50f );
 
 			// 좌표 계산
-			Vector2 vMouseCheckPos = new Vector2( (float)Input.mousePosition.x * m_vScreenScale.x, 480.0f - ((float)Input.mousePosition.y * m_vScreenScale.y) );
+			Vector2 vMouseCheckPos = new Vector2(Input.mousePosition.x * m_vScreenScale.x, 480.0f - (Input.mousePosition.y * m_vScreenScale.y) );
 
 			if( rtButton1.Contains( vMouseCheckPos ) )
 				m_bButtonHover[0] = true;

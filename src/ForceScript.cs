@@ -133,7 +133,7 @@ public class ForceScript : MonoBehaviour {
 		{
 			int iWidth = Screen.width;
 			int iHeight = Screen.height;
-			int iIdx = (int)(iHeight/2);
+			int iIdx = iHeight / 2;
 										
 			if(iWidth < (iIdx * 3))
 			{

@@ -42,7 +42,7 @@ public class LoadingScript : MonoBehaviour
 	private void OnGUI()
 	{
 		// resolution set
-		GUI.matrix = Matrix4x4.Scale(new Vector3((float)Screen.width / 800.0f, (float)Screen.height / 480.0f, 1.0f));
+		GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1.0f));
 		
 		// texture draw
 		GUI.DrawTexture(m_rcScreen, m_LoadingTex);

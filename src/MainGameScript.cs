@@ -599,19 +599,19 @@ public class MainGameScript : MonoBehaviour {
 			m_RanDifficulty = 3;
 		}
 		//--------------------------------------
-		m_EnemyAIValue.m_AttackCycle = m_EnemyAIBase.m_AttackCycle + ((100.0f - (float)m_Difficulty) * 0.05f);
+		m_EnemyAIValue.m_AttackCycle = m_EnemyAIBase.m_AttackCycle + ((100.0f - m_Difficulty) * 0.05f);
 		if (m_EnemyAIValue.m_AttackCycle < 0.5) {
 			m_EnemyAIValue.m_AttackCycle = 0.5;
 		}
 		// Extra cycle = 2 + (100 - D) * 0.01, floored at 0. Example: D 130 gives 1.7 s. The next
 		// attack is drawn from [cycle, cycle + extra).
-		m_EnemyAIValue.m_ExtraAttackCycle = m_EnemyAIBase.m_ExtraAttackCycle + ((100.0f - (float)m_Difficulty) * 0.01f);
+		m_EnemyAIValue.m_ExtraAttackCycle = m_EnemyAIBase.m_ExtraAttackCycle + ((100.0f - m_Difficulty) * 0.01f);
 		if (m_EnemyAIValue.m_ExtraAttackCycle < 0.0) {
 			m_EnemyAIValue.m_ExtraAttackCycle = 0.0;
 		}
 
 		// Part rate = 0.1 + (D - 100) * 0.05, clamped to [0, 1]. D 120 gives 1.1, clamped to 1.0.
-		m_EnemyAIValue.m_AttackPartRate = m_EnemyAIBase.m_AttackPartRate + ((float)(m_Difficulty - 100) * 0.05f);
+		m_EnemyAIValue.m_AttackPartRate = m_EnemyAIBase.m_AttackPartRate + ((m_Difficulty - 100) * 0.05f);
 		if (m_EnemyAIValue.m_AttackPartRate < 0.0f) {
 			m_EnemyAIValue.m_AttackPartRate = 0.0f;
 		}
@@ -619,7 +619,7 @@ public class MainGameScript : MonoBehaviour {
 			m_EnemyAIValue.m_AttackPartRate = 1.0f;
 		}
 
-		m_EnemyAIValue.m_ExtraAttackPartRate = m_EnemyAIBase.m_ExtraAttackPartRate + ((float)(m_Difficulty - 100) * 0.01f);
+		m_EnemyAIValue.m_ExtraAttackPartRate = m_EnemyAIBase.m_ExtraAttackPartRate + ((m_Difficulty - 100) * 0.01f);
 		if (m_EnemyAIValue.m_ExtraAttackPartRate < 0.0f) {
 			m_EnemyAIValue.m_ExtraAttackPartRate = 0.0f;
 		}
@@ -637,18 +637,18 @@ public class MainGameScript : MonoBehaviour {
 		// Probability = 100 + (int)((100 - D) * 4.9), floored at 1. D 120 gives 100 - 98 = 2; D
 		// 130 gives -47, floored to 1. The AI draws Random.Range(0, value) and acts on a 0, so a
 		// value of 1 makes that choice certain.
-		m_EnemyAIValue.m_VengProbability = m_EnemyAIBase.m_VengProbability + ((int)((100.0f - (float)m_Difficulty) * 4.9f));
+		m_EnemyAIValue.m_VengProbability = m_EnemyAIBase.m_VengProbability + ((int)((100.0f - m_Difficulty) * 4.9f));
 		if (m_EnemyAIValue.m_VengProbability < 1) {
 			m_EnemyAIValue.m_VengProbability = 1;
 		}
 
-		m_EnemyAIValue.m_UserATProbability = m_EnemyAIBase.m_UserATProbability + ((int)((100.0f - (float)m_Difficulty) * 4.9f));
+		m_EnemyAIValue.m_UserATProbability = m_EnemyAIBase.m_UserATProbability + ((int)((100.0f - m_Difficulty) * 4.9f));
 		if (m_EnemyAIValue.m_UserATProbability < 1) {
 			m_EnemyAIValue.m_UserATProbability = 1;
 		}
 
 		//------------------------------------------------------------------------
-		int iMulptiNum = m_EnemyAIBase.m_StartTerm + (int)((100.0f - (float)m_Difficulty) * 0.1f);
+		int iMulptiNum = m_EnemyAIBase.m_StartTerm + (int)((100.0f - m_Difficulty) * 0.1f);
 		for (int i=0; i<5; i++) {
 			// The initial timers are random offsets in [0, 8) s so that the nations do not all
 			// attack in the same frame. They are stored for replays.
@@ -2010,7 +2010,7 @@ public class MainGameScript : MonoBehaviour {
 				m_EachNationAI[iNation].m_AddTimerCount = 0;
 				double minuAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
 				double plusAttackTimeVal = m_EnemyAIValue.m_AttackCycle + m_EnemyAIValue.m_ExtraAttackCycle;
-				m_EachNationAI[iNation].m_NextAttackCycle = (double)Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
+				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
 
 
 				//----
@@ -2537,7 +2537,7 @@ public class MainGameScript : MonoBehaviour {
 				m_EachNationAI[iNation].m_AddTimerCount = 0;
 				double minuAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
 				double plusAttackTimeVal = m_EnemyAIValue.m_AttackCycle + m_EnemyAIValue.m_ExtraAttackCycle;
-				m_EachNationAI[iNation].m_NextAttackCycle = (double)Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
+				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
 
 				int smallForceIndex;
 				for (smallForceIndex=0; smallForceIndex<iNationForceCount; smallForceIndex++) {

@@ -81,7 +81,7 @@ public class MessageBoxScript : MonoBehaviour
 		ResetLanguage();
 		
 		// GUI 출력 매트릭스 초기화
-		m_matGUI = Matrix4x4.Scale( new Vector3( (float)Screen.width / 800.0f, (float)Screen.height / 480.0f, 1f ) );
+		m_matGUI = Matrix4x4.Scale( new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1f ) );
 		
 		// Disabling here stops both OnGUI and Update, so the popup neither draws nor reads input
 		// until it is enabled again.
@@ -191,7 +191,7 @@ public class MessageBoxScript : MonoBehaviour
 			Vector3	vMousePos = Input.mousePosition;
 			// Screen y grows upward but GUI y grows downward, so y is flipped against the 480
 			// layout height after scaling.
-			Vector2 vMouseCheckPos = new Vector2( (float)vMousePos.x * m_vScreenScale.x, 480.0f - ((float)Input.mousePosition.y * m_vScreenScale.y) );
+			Vector2 vMouseCheckPos = new Vector2(vMousePos.x * m_vScreenScale.x, 480.0f - (Input.mousePosition.y * m_vScreenScale.y) );
 			
 			// 버튼 선택 여부 체크
 			if( rtButton1.Contains( vMouseCheckPos ) )

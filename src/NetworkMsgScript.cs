@@ -83,7 +83,7 @@ public class NetworkMsgScript : MonoBehaviour
 		ResetLanguage();
 		
 		// GUI 출력 매트릭스 초기화
-		m_matGUI = Matrix4x4.Scale( new Vector3( (float)Screen.width / 800.0f, (float)Screen.height / 480.0f, 1f ) );
+		m_matGUI = Matrix4x4.Scale( new Vector3(Screen.width / 800.0f, Screen.height / 480.0f, 1f ) );
 		
 		// Starts hidden; MainMenuScript is expected to enable it and set onNetworkMsgPopup.
 		this.enabled = false;		
@@ -194,7 +194,7 @@ public class NetworkMsgScript : MonoBehaviour
 		
 			// 좌표 계산
 			Vector3	vMousePos = Input.mousePosition;
-			Vector2 vMouseCheckPos = new Vector2( (float)vMousePos.x * m_vScreenScale.x, 480.0f - ((float)Input.mousePosition.y * m_vScreenScale.y) );
+			Vector2 vMouseCheckPos = new Vector2(vMousePos.x * m_vScreenScale.x, 480.0f - (Input.mousePosition.y * m_vScreenScale.y) );
 			
 			// 버튼 선택 여부 체크
 			if( rtButton1.Contains( vMouseCheckPos ) )

@@ -202,7 +202,7 @@ public class PauseMenuScript : MonoBehaviour
     /// </summary>
     public void ResetLanguage()
     {
-        int nLanguage = (int)GMain.GetInstance().GetLanguage();
+        int nLanguage = GMain.GetInstance().GetLanguage();
         if (nLanguage == (int)eLanguage.LANGUAGE_KR)
         {
             m_ContinueNormalImg = (Texture2D)Resources.Load("PauseMenu/ui_pause_E_00", typeof(Texture2D));
@@ -455,8 +455,8 @@ public class RandomMapScript : MonoBehaviour
 
             // The int overload of Random.Range excludes its max, so these guards never fire with
             // the counts that InitRandMap sets.
-            HPos = (int)Random.Range(0, m_BlockCountXX);
-            WPos = (int)Random.Range(0, m_BlockCountZZ);
+            HPos = Random.Range(0, m_BlockCountXX);
+            WPos = Random.Range(0, m_BlockCountZZ);
 
             if (m_BlockCountXX <= HPos)
             {

@@ -32,7 +32,7 @@ public class RankingSceneScript : MonoBehaviour {
 	int m_iMyRank;
 
 	void Start () {
-		m_uiMat = Matrix4x4.Scale (new Vector3 ((float)Screen.width / 800f, (float)Screen.height / 480f, 1.0f));
+		m_uiMat = Matrix4x4.Scale (new Vector3 (Screen.width / 800f, Screen.height / 480f, 1.0f));
 		bgImage = (Texture2D)Resources.Load("Ranking/ui_Ranking_bg",typeof(Texture2D));
 
 		if(!bgImage)

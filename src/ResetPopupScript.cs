@@ -68,7 +68,7 @@ public class ResetPopupScript : MonoBehaviour {
 		// popup.
 		this.enabled = false;
 
-		m_matGUI = Matrix4x4.Scale (new Vector3 ((float)Screen.width / 800f, (float)Screen.height / 480f, 1.0f));
+		m_matGUI = Matrix4x4.Scale (new Vector3 (Screen.width / 800f, Screen.height / 480f, 1.0f));
 	}
 
 	void OnGUI()

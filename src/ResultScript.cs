@@ -517,7 +517,7 @@ public class ResultScript : MonoBehaviour {
 
             // Mouse y starts at the bottom in Unity, so it is scaled and then flipped into the
             // top-origin 480 layout.
-            Vector2 vMousePos = new Vector2(Input.mousePosition.x * m_vScreenScale.x, 480 -((float)Input.mousePosition.y * m_vScreenScale.y));
+            Vector2 vMousePos = new Vector2(Input.mousePosition.x * m_vScreenScale.x, 480 -(Input.mousePosition.y * m_vScreenScale.y));
 
             if(rRect1.Contains(vMousePos))
             {

@@ -248,7 +248,7 @@ public class StageIntroScript : MonoBehaviour
 			}
 			// The button face image is drawn as a label on top of the empty-text button. It shifts
 			// with the hover offset so that it moves with the button.
-			GUI.Label (new Rect (m_rcTemp.xMin + 30.0f + iOffset + 10.0f, 380.0f, 150.0f, 50.0f), (Texture)m_texButtonPrev);
+			GUI.Label (new Rect (m_rcTemp.xMin + 30.0f + iOffset + 10.0f, 380.0f, 150.0f, 50.0f), m_texButtonPrev);
 			// 695 is the centre of the go button (800 - 180 + 75), so the mirror below flips that
 			// button in place. This lets it reuse the back button's arrow textures pointing the
 			// other way.
@@ -276,7 +276,7 @@ public class StageIntroScript : MonoBehaviour
 				// unmirrored label needs +10, so 20 is added to the -10.
 				iOffset += 20;
 			}
-			GUI.Label (new Rect (m_rcTemp.xMax - 190.0f + iOffset, 380.0f, 150.0f, 50.0f), (Texture)m_texButtonGO);
+			GUI.Label (new Rect (m_rcTemp.xMax - 190.0f + iOffset, 380.0f, 150.0f, 50.0f), m_texButtonGO);
 		}
 		ShowFadeScreen ();
 	}
@@ -332,7 +332,7 @@ public class StageIntroScript : MonoBehaviour
 			if (fElapsedTime < m_fEndFadeTime) {
 			   // Linear ramp: the result is elapsed / duration, signed by the mode. Fading in
 			   // halfway gives 1 + (-0.5) = 0.5, and fading out halfway gives 0.5.
-			   CurrentAlpha = (float)m_iFadeMode*(fElapsedTime / m_fEndFadeTime);
+			   CurrentAlpha = m_iFadeMode*(fElapsedTime / m_fEndFadeTime);
 				if(m_iFadeMode == -1){
 					tempColor.a = 1.0f+CurrentAlpha;
 				}
@@ -345,7 +345,7 @@ public class StageIntroScript : MonoBehaviour
 			} else {
 				// After the duration, Clamp01 turns the mode into a final alpha: -1 gives 0
 				// (clear) and 1 gives 1 (black).
-				CurrentAlpha = Mathf.Clamp01 ((float)m_iFadeMode);
+				CurrentAlpha = Mathf.Clamp01 (m_iFadeMode);
 				tempColor.a = CurrentAlpha;
 			}
 			m_fadeMaterial.SetColor ("_Color", tempColor);

@@ -445,8 +445,8 @@ namespace BrateBex.Foundation.Network
                 throw new OverflowException("buffer overflow in Decode2()");
             }
 
-            UInt16 value = (UInt16)((UInt16)(m_buffer[m_offset])
-                        | ((UInt16)m_buffer[m_offset + 1] << 8)
+            UInt16 value = (UInt16)(m_buffer[m_offset]
+                        | (m_buffer[m_offset + 1] << 8)
                         );
 
             m_offset += 2;
@@ -461,7 +461,7 @@ namespace BrateBex.Foundation.Network
                 throw new OverflowException("buffer overflow in Decode4()");
             }
 
-            UInt32 value = ((UInt32)m_buffer[m_offset])
+            UInt32 value = m_buffer[m_offset]
                         | ((UInt32)m_buffer[m_offset + 1] << 8)
                         | ((UInt32)m_buffer[m_offset + 2] << 16)
                         | ((UInt32)m_buffer[m_offset + 3] << 24)
@@ -479,7 +479,7 @@ namespace BrateBex.Foundation.Network
                 throw new OverflowException("buffer overflow in Decode8()");
             }
 
-            UInt64 value = ((UInt64)m_buffer[m_offset])
+            UInt64 value = m_buffer[m_offset]
                         | ((UInt64)m_buffer[m_offset + 1] << 8)
                         | ((UInt64)m_buffer[m_offset + 2] << 16)
                         | ((UInt64)m_buffer[m_offset + 3] << 24)
@@ -980,7 +980,7 @@ namespace BrateBex.Foundation.Network
         /// </summary>
         public bool SetBuffer(byte[] buffer, ref uint readed)
         { 
-            if (buffer[0] != (byte)0x18)
+            if (buffer[0] != 0x18)
             {
                 readed = 0;
                 return false;

@@ -97,7 +97,7 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 					request.m_gameCode = gameCode;
 					request.m_gameModeCode = gameModeCode;
 					request.m_userID = info.UserInfo.UserID;
-					request.m_score = ( ( (ulong)( info.Level ) ) << 32 ) + (uint)info.Point;
+					request.m_score = ( ( (ulong)( info.Level ) ) << 32 ) + info.Point;
 					request.m_level = info.Level;
 					request.m_point = info.Point;
 

@@ -23,17 +23,17 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		override public void DoEncoding( ref OSmartStream stream )
 		{
-			stream.Encode4((uint)(m_gameCode) );
-			stream.Encode1((byte)(m_gameModeCode) );
-			stream.EncodeStringToAnsi((string)(m_userID) );
+			stream.Encode4(m_gameCode);
+			stream.Encode1(m_gameModeCode);
+			stream.EncodeStringToAnsi(m_userID);
 			return;
 		}
 
 		override public bool DoDecoding( ref ISmartStream stream )
 		{
-			m_gameCode = (uint)(stream.Decode4());
-			m_gameModeCode = (byte)(stream.Decode1());
-			m_userID = (string)(stream.DecodeAnsiToString());
+			m_gameCode = stream.Decode4();
+			m_gameModeCode = stream.Decode1();
+			m_userID = stream.DecodeAnsiToString();
 			return stream.CheckSignature();
 		}
 	}

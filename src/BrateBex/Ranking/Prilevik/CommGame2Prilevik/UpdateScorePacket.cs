@@ -35,23 +35,23 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		override public void DoEncoding( ref OSmartStream stream )
 		{
-			stream.Encode4((uint)(m_gameCode) );
-			stream.Encode1((byte)(m_gameModeCode) );
-			stream.EncodeStringToAnsi((string)(m_userID) );
-			stream.Encode8((ulong)(m_score) );
-			stream.Encode4((uint)(m_level) );
-			stream.Encode4((uint)(m_point) );
+			stream.Encode4(m_gameCode);
+			stream.Encode1(m_gameModeCode);
+			stream.EncodeStringToAnsi(m_userID);
+			stream.Encode8(m_score);
+			stream.Encode4(m_level);
+			stream.Encode4(m_point);
 			return;
 		}
 
 		override public bool DoDecoding( ref ISmartStream stream )
 		{
-			m_gameCode = (uint)(stream.Decode4());
-			m_gameModeCode = (byte)(stream.Decode1());
-			m_userID = (string)(stream.DecodeAnsiToString());
-			m_score = (ulong)(stream.Decode8());
-			m_level = (uint)(stream.Decode4());
-			m_point = (uint)(stream.Decode4());
+			m_gameCode = stream.Decode4();
+			m_gameModeCode = stream.Decode1();
+			m_userID = stream.DecodeAnsiToString();
+			m_score = stream.Decode8();
+			m_level = stream.Decode4();
+			m_point = stream.Decode4();
 			return stream.CheckSignature();
 		}
 	}

@@ -15,13 +15,13 @@ namespace BrateBex.Ranking.Prilevik.CommGame2Prilevik
 
 		override public void DoEncoding( ref OSmartStream stream )
 		{
-			stream.Encode4((uint)(m_resultCode) );
+			stream.Encode4(m_resultCode);
 			return;
 		}
 
 		override public bool DoDecoding( ref ISmartStream stream )
 		{
-			m_resultCode = (uint)(stream.Decode4());
+			m_resultCode = stream.Decode4();
 			return stream.CheckSignature();
 		}
 	}
