@@ -13,8 +13,7 @@ public class Box_Info
 	public void CreateBox(Vector2 a_StartPos, Vector2 a_EndPos)
 	{
 		// length
-		float fDistance = Vector2.Distance(a_EndPos, a_StartPos);
-		m_LineLength = fDistance;
+		m_LineLength = Vector2.Distance(a_EndPos, a_StartPos);
 		
 		// return
 		if(m_LineLength < 0.5f)

@@ -674,8 +674,7 @@ public class CompanyScript : MonoBehaviour
     /// </summary>
     void OnGUI()  
     {
-        Matrix4x4 matrix 	= Matrix4x4.Scale (new Vector3 (Screen.width/800f, Screen.height/480f, 1f));
-		GUI.matrix 			= matrix;
+		GUI.matrix 			= Matrix4x4.Scale (new Vector3 (Screen.width/800f, Screen.height/480f, 1f));
 		
 		ShowHelpScreen();
 

@@ -750,8 +750,7 @@ public class MainGameScript : MonoBehaviour {
 		m_NuclearSelImg = (Texture2D)Resources.Load("KindsOfElement/Nuclear", typeof(Texture2D));
 
 		Vector3 hPos = new Vector3(0 , 3.0f , 0);
-		GameObject haloObj = (GameObject)Instantiate(Resources.Load("Boom/SkillHaloPrefab") , hPos , Quaternion.Euler(0 , 180.0f , 0));
-		m_SkillHaloObj = haloObj;
+		m_SkillHaloObj = (GameObject)Instantiate(Resources.Load("Boom/SkillHaloPrefab") , hPos , Quaternion.Euler(0 , 180.0f , 0));
 		// Skill visuals are created once, hidden, and toggled each frame instead of being
 		// instantiated per use.
 		m_SkillHaloObj.active = false;
@@ -1826,8 +1825,7 @@ public class MainGameScript : MonoBehaviour {
 
 		// The selection box is drawn in raw screen pixels, before the 800x480 matrix is applied.
 		if ((null != m_MyBox0) && (0.5f < m_MyBox0.m_LineLength)) {
-			Color bgColor = new Color(1 , 1 , 1 , 0.2f);
-			GUI.color = bgColor;
+			GUI.color = new Color(1 , 1 , 1 , 0.2f);
 			GUI.DrawTexture(m_MyBox0.m_DrawRect, bgImage, ScaleMode.StretchToFill);
 		}
 

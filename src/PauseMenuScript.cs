@@ -67,8 +67,7 @@ public class PauseMenuScript : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        Matrix4x4 rMatrix = Matrix4x4.Scale(new Vector3(Screen.width / 800f, Screen.height / 480f, 1));
-        GUI.matrix = rMatrix;
+        GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width / 800f, Screen.height / 480f, 1));
 
         Rect rBG = new Rect(0f, 0f, 800f, 480f);
         GUI.DrawTexture(rBG, m_BGImage, ScaleMode.StretchToFill);
@@ -382,9 +381,7 @@ public class RandomMapScript : MonoBehaviour
         {
             m_ShiftStartXX = m_AndroidWidth / 2;
 
-            int getpixel = (int)(m_AndroidWidth / m_BlockSize);
-
-            m_BlockCountXX = getpixel;
+            m_BlockCountXX = (int)(m_AndroidWidth / m_BlockSize);
         }
         else
         {
@@ -400,8 +397,7 @@ public class RandomMapScript : MonoBehaviour
         if (homoHeight == 0)
         {
             m_ShiftStartZZ = m_AndroidHeight / 2;
-            int getpixel = (int)(m_AndroidHeight / m_BlockSize);
-            m_BlockCountZZ = getpixel;
+            m_BlockCountZZ = (int)(m_AndroidHeight / m_BlockSize);
         }
         else
         {

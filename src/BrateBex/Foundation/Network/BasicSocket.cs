@@ -54,8 +54,7 @@ namespace BrateBex.Foundation.Network
         {
             if (m_tcpClient != null)
             {
-                LingerOption lingerOption = new LingerOption(true, 0);
-                m_tcpClient.Client.LingerState = lingerOption;
+                m_tcpClient.Client.LingerState = new LingerOption(true, 0);
                 m_tcpClient.Client.Close();
                 m_tcpClient.Close();
                 m_tcpClient = null;

@@ -806,8 +806,7 @@ namespace BrateBex.Foundation.Network
                 {
                     throw new System.NullReferenceException("Null product instance.  Unable to create necessary SmartPacket class.");
                 }
-                ISmartPacket packet = (ISmartPacket)results;
-                return packet;
+                return (ISmartPacket)results;
             }
 
             return null;
