@@ -3,7 +3,7 @@ using UnityEngine;
 public class AnimationScript : MonoBehaviour {
 
 	private int				m_AniFrameInx;
-	private double			m_AniTcikCount;
+	private double			m_AniTickCount;
 	
 	public double		m_EachTickDelay = 0.1;
 	public int			m_TotalFrame = 3;
@@ -70,18 +70,18 @@ public class AnimationScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		m_AniTcikCount = 0.0;
+		m_AniTickCount = 0.0;
 		m_AniFrameInx = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
-		m_AniTcikCount += Time.deltaTime;
+		m_AniTickCount += Time.deltaTime;
 												
 		// The timer is compared before any frame is drawn, so nothing is set on the first ticks;
 		// the first texture appears only after more than m_EachTickDelay seconds have accumulated.
-		if(m_EachTickDelay < m_AniTcikCount){
+		if(m_EachTickDelay < m_AniTickCount){
 			// A null slot leaves the previous texture in place for that tick instead of clearing
 			// it, so a missing frame shows as the prior frame held longer.
 			if(m_AniFrameInx == 0 && m_VehicleImg01 != null){												
@@ -101,7 +101,7 @@ public class AnimationScript : MonoBehaviour {
 			}
 			// The counter resets to zero rather than subtracting the delay, so leftover time is
 			// dropped and frames can run slightly slower than m_EachTickDelay at low frame rates.
-			m_AniTcikCount = 0.0;			
+			m_AniTickCount = 0.0;			
 		}
 	}
 

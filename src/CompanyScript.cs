@@ -175,7 +175,7 @@ public class CompanyScript : MonoBehaviour
         m_DragBoxbgTex.Apply();
 
 
-        m_ForceIalandList   =  GameObject.FindGameObjectsWithTag("ForceIaland");
+        m_ForceIslandList   =  GameObject.FindGameObjectsWithTag("ForceIaland");
 
         // These are the demo counts shown on the three skill icons. m_HiddenCount is the one the
         // bombing demo decrements.
@@ -311,7 +311,7 @@ public class CompanyScript : MonoBehaviour
         Vector3 vPos2    = Vector3.zero;
         // The bomb target is the first island whose nation index is 3. If there is none,
         // m_BoomTargetCs stays null and the target position stays at the origin.
-        foreach( GameObject obj in m_ForceIalandList) {
+        foreach( GameObject obj in m_ForceIslandList) {
             if( obj == null ) continue; 
             ForceScript cs = (ForceScript)obj.GetComponent("ForceScript");
             if( cs.m_NationIndex == 3 ) {
@@ -348,7 +348,7 @@ public class CompanyScript : MonoBehaviour
 
 
         m_NuclearSelImg     = (Texture2D) Resources.Load ("KindsOfElement/Nuclear", typeof(Texture2D));
-        m_OneceFX           = true;
+        m_OnceFX           = true;
 
         
 		// The bomb animation is placed 8 units past the target in z. The "-30" marker below is
@@ -424,9 +424,9 @@ public class CompanyScript : MonoBehaviour
         // After an Android pause stopped the music, the next key or touch restarts the current
         // BGM.
         if( Application.platform == RuntimePlatform.Android ) {
-			if( m_bPuase && Input.anyKeyDown ) {
+			if( m_bPause && Input.anyKeyDown ) {
 				GMain.GetInstance().PlayToBGM( GMain.GetInstance().GetNowBGM());			
-				m_bPuase    = false;
+				m_bPause    = false;
 			}			
 		}
 		
@@ -554,9 +554,9 @@ public class CompanyScript : MonoBehaviour
                 m_SSelectRect.active = false;
                 m_MarkSkillHaloObj.active = false;
 
-                // m_OneceFX makes the damage, sounds and counter change happen once per loop, even
+                // m_OnceFX makes the damage, sounds and counter change happen once per loop, even
                 // though this branch runs every frame for 2 s.
-                if( m_BoomTargetCs != null && m_OneceFX ) {
+                if( m_BoomTargetCs != null && m_OnceFX ) {
 				    // The island's count text must hold an integer, or int.Parse throws. Example:
 				    // 100 becomes 70 on the first blast. It is reset to 100 each loop, so the
 				    // count never reaches zero here.
@@ -592,7 +592,7 @@ public class CompanyScript : MonoBehaviour
 				    if( m_HiddenCount < 0 ) m_HiddenCount = 0;
 				    m_HDVText3DMesh.text     = m_HiddenCount.ToString();
 
-                    m_OneceFX   = false;
+                    m_OnceFX   = false;
 
                 }
 
@@ -606,7 +606,7 @@ public class CompanyScript : MonoBehaviour
             }
             else if( m_ArriveTime < -4 ) {
                 // This re-arms the one-time blast for the next loop.
-                m_OneceFX   = true;
+                m_OnceFX   = true;
                 Vector3 vPos    = Vector3.zero;
                 Vector3 worldPos       = Vector3.zero;
                 vPos.x          = 208f * (Screen.width/800f);
@@ -1949,7 +1949,7 @@ public class CompanyScript : MonoBehaviour
             // This starts the bombing demo, using the same setup as its loop restart in Update.
             case 3: {
                     ResetTutorial();
-                    m_OneceFX           = true;
+                    m_OnceFX           = true;
                     Vector3 vPos        = Vector3.zero;
                     Vector3 worldPos    = Vector3.zero;
                     vPos.x              = 208f * (Screen.width/800f);
@@ -2316,7 +2316,7 @@ public class CompanyScript : MonoBehaviour
 		{
 			if (pause) {
 				GMain.GetInstance().StopToBGM();				
-				m_bPuase	= true;
+				m_bPause	= true;
 			}
 		}
 	}
@@ -2377,11 +2377,11 @@ public class CompanyScript : MonoBehaviour
     private bool                m_bComGo;
     private bool                m_bDragStart;
     private bool                m_bClick;
-	private bool				m_bPuase;
+	private bool				m_bPause;
 
 
 
-    private GameObject[]        m_ForceIalandList;
+    private GameObject[]        m_ForceIslandList;
     
     private int                 m_AkItemCount;
     private int                 m_AddArmyCount;
@@ -2432,5 +2432,5 @@ public class CompanyScript : MonoBehaviour
     /// <summary>
     /// True until the current bombing loop has applied its blast.
     /// </summary>
-    private bool                m_OneceFX = true;      
+    private bool                m_OnceFX = true;      
 }

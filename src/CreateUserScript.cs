@@ -213,16 +213,16 @@ public class CreateUserScript : MonoBehaviour
 
 		bool isExist = false;
 		uint result = commGame.CheckUserID( userInfo, ref isExist );
-		if( result == (uint)Result.Excute_Success && isExist )
+		if( result == (uint)Result.Execute_Success && isExist )
 		{
 			RefuseID( m_strIDTaken );
 			return;
 		}
-		if( result == (uint)Result.Excute_Success )
+		if( result == (uint)Result.Execute_Success )
 		{
 			result = commGame.CreateUser( userInfo );
 		}
-		if( result != (uint)Result.Excute_Success )
+		if( result != (uint)Result.Execute_Success )
 		{
 			RefuseID( m_strNetError + result.ToString() );
 			return;

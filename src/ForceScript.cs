@@ -94,8 +94,8 @@ public class ForceScript : MonoBehaviour {
 	private int[] m_NationVehicleCount = new int[5]; // nation vehicle count
 	float[] m_NictationCount = new float[5];
 	private bool m_StartOnce = true;
-	private double m_BalanUShowTime = 1.0f;
-	private int m_IamUserInx = -1;
+	private double m_DivUShowTime = 1.0f;
+	private int m_UserNationInx = -1;
 
 	/// <summary>
 	/// Sets the starting count from the stored difficulty unless the stage is random, then loads
@@ -107,14 +107,14 @@ public class ForceScript : MonoBehaviour {
 		bool IsRandomStage = GMain.GetInstance().m_isRandomStage;
 		if(!IsRandomStage)
 		{
-			int a_DifficultiLevel = GMain.GetInstance().m_iModeLevel;
+			int iDifficultyLevel = GMain.GetInstance().m_iModeLevel;
 			// Levels of 2 or above use the hard value, 1 the normal value, and anything else the
 			// easy value.
-			if(2 <= a_DifficultiLevel)
+			if(2 <= iDifficultyLevel)
 			{
 				m_SetTextName = m_HardValue;
 			}
-			else if(1 == a_DifficultiLevel)
+			else if(1 == iDifficultyLevel)
 			{
 				m_SetTextName = m_NormalValue;
 			}
@@ -176,12 +176,12 @@ public class ForceScript : MonoBehaviour {
 		m_Jap_MuFactory = (Texture2D) Resources.Load ("Island/japan_munitions factory");
 		m_Jap_Storage = (Texture2D) Resources.Load ("Island/japan_storage");
 		
-		Vector3 m_pos;
-		Quaternion m_diq;
+		Vector3 pos;
+		Quaternion rot;
 		
-		m_pos = new Vector3(transform.position.x,1.5f,transform.position.z + 3.4f);		// creat 3D ForceText
-		m_diq = Quaternion.Euler(90f, 0f, 0f);
-		m_Text3DOBjClone = Instantiate (m_Text3DObj, m_pos, m_diq) as GameObject;
+		pos = new Vector3(transform.position.x,1.5f,transform.position.z + 3.4f);		// creat 3D ForceText
+		rot = Quaternion.Euler(90f, 0f, 0f);
+		m_Text3DOBjClone = Instantiate (m_Text3DObj, pos, rot) as GameObject;
 		if(m_Text3DOBjClone != null){
 			m_TextMeshClone = m_Text3DOBjClone.GetComponent<TextMesh>();
 			m_TextMeshClone.renderer.material.color = new Color (0.4f, 1f, 1f, 1.0f);
@@ -199,16 +199,16 @@ public class ForceScript : MonoBehaviour {
 			m_TextMeshClone.transform.localScale = new Vector3 (4f,4f,1f);
 		}
 
-		m_pos = new Vector3(transform.position.x,1.2f,transform.position.z + 2.9f);
-		m_diq = Quaternion.Euler(0f, 180f, 0f);
-		m_HaloClone = Instantiate (m_HaloPrefab, m_pos, m_diq) as GameObject;
+		pos = new Vector3(transform.position.x,1.2f,transform.position.z + 2.9f);
+		rot = Quaternion.Euler(0f, 180f, 0f);
+		m_HaloClone = Instantiate (m_HaloPrefab, pos, rot) as GameObject;
 		if(m_HaloClone != null){
 			m_HaloClone.renderer.material.color = new Color (0.2f, 0.2f, 0.2f, 1.0f);
 		}
 		
 		// select unit halo
-		m_pos = new Vector3(transform.position.x,-0.2f,transform.position.z);
-		m_SelectGuideClone = Instantiate (m_SelectGuideObj, m_pos, Quaternion.identity) as GameObject;
+		pos = new Vector3(transform.position.x,-0.2f,transform.position.z);
+		m_SelectGuideClone = Instantiate (m_SelectGuideObj, pos, Quaternion.identity) as GameObject;
 		m_SelectGuideClone.renderer.material.color = new Color (0.0f, 0.0f, 1.0f, 0.4f);
 		m_SelectGuideClone.active = false;
 		
@@ -221,22 +221,22 @@ public class ForceScript : MonoBehaviour {
 		m_SelectGuideClone.transform.localScale = new Vector3 (sizeLen, 0.2f, sizeLen);
 		
 		// target guide
-		m_pos = new Vector3(transform.position.x,1f,transform.position.z);
-		m_TargetCombClone = Instantiate (m_TargetGuideObj, m_pos, Quaternion.identity) as GameObject;
+		pos = new Vector3(transform.position.x,1f,transform.position.z);
+		m_TargetCombClone = Instantiate (m_TargetGuideObj, pos, Quaternion.identity) as GameObject;
 		m_TargetCombClone.active = false;
-		m_TargetSoviClone = Instantiate (m_TargetGuideObj, m_pos, Quaternion.identity) as GameObject;
+		m_TargetSoviClone = Instantiate (m_TargetGuideObj, pos, Quaternion.identity) as GameObject;
 		m_TargetSoviClone.active = false;
-		m_TargetGerClone = Instantiate (m_TargetGuideObj, m_pos, Quaternion.identity) as GameObject;
+		m_TargetGerClone = Instantiate (m_TargetGuideObj, pos, Quaternion.identity) as GameObject;
 		m_TargetGerClone.active = false;
-		m_TargetJapClone = Instantiate (m_TargetGuideObj, m_pos, Quaternion.identity) as GameObject;
+		m_TargetJapClone = Instantiate (m_TargetGuideObj, pos, Quaternion.identity) as GameObject;
 		m_TargetJapClone.active = false;
 		
 		// user guide
-		m_UserRectClone = Instantiate (m_UserRectSelObj, m_pos, Quaternion.identity) as GameObject;
+		m_UserRectClone = Instantiate (m_UserRectSelObj, pos, Quaternion.identity) as GameObject;
 		m_UserRectClone.transform.localScale = new Vector3 (sizeLen+2.0f, 0.2f, sizeLen+2.0f);
 		m_UserRectClone.renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 		m_UserRectClone.active = false;
-		m_BalanUShowTime = 1.0f;
+		m_DivUShowTime = 1.0f;
 		m_UShowTime = 0.0f;
 		m_OldSubUShowTime = 1.0f;
 		m_SubUShowTime = 1.0f;
@@ -273,12 +273,12 @@ public class ForceScript : MonoBehaviour {
 					m_TextMeshClone.text = m_SetTextName.ToString();
 				}
 
-				m_IamUserInx = main1.m_UserNation;
+				m_UserNationInx = main1.m_UserNation;
 				// Only the base owned by the player's nation at start shows the shrinking
 				// highlight, for 5.5 seconds.
 				if(main1.m_UserNation == m_NationIndex)
 				{
-					m_BalanUShowTime = 1.0f;
+					m_DivUShowTime = 1.0f;
 					m_UShowTime = 5.5f;
 					m_UserRectClone.active = true;
 				}
@@ -289,10 +289,10 @@ public class ForceScript : MonoBehaviour {
 		{
 			if(m_UserRectClone.active)
 			{
-				Vector3 cursca = m_UserRectClone.transform.localScale;
+				Vector3 curScale = m_UserRectClone.transform.localScale;
 				// The player highlight shrinks by 1.5 per second until it reaches the base
 				// diameter plus 0.8, then stays at that size and blinks.
-				float cursVal = cursca.x - Time.deltaTime * 1.5f;
+				float cursVal = curScale.x - Time.deltaTime * 1.5f;
 				float limVal = m_RealLandRadius * 2.0f + 0.8f;
 				if(cursVal < limVal)
 				{
@@ -307,7 +307,7 @@ public class ForceScript : MonoBehaviour {
 					{
 						// Each blink period is shorter than the last: 1, 1/2, 1/3 and so on
 						// seconds, visible for the first half of each period.
-						double data2 = 1.0f / m_BalanUShowTime; m_BalanUShowTime += 1f;
+						double data2 = 1.0f / m_DivUShowTime; m_DivUShowTime += 1f;
 						m_OldSubUShowTime = 1.0f * data2;
 						m_SubUShowTime = 1.0f * data2;
 					}
@@ -400,20 +400,20 @@ public class ForceScript : MonoBehaviour {
 		}
 		m_AliveUser = false;
 		m_AliveEnemy = false;
-		bool bIamNotMinus = true;
-		bool EmenyNotMinus = true;
+		bool bUserNotMinus = true;
+		bool bEnemyNotMinus = true;
 		// A user or enemy flag is raised for any moving unit of that side, then cleared below
 		// unless at least one has positive strength.
 		for(int i = 0;  i < m_MoveVehicleList.Count; ++i)
 		{
-			if(m_IamUserInx == m_MoveVehicleList [i].m_Nationindex) {
+			if(m_UserNationInx == m_MoveVehicleList [i].m_Nationindex) {
 				m_AliveUser = true;
 				if(0 < m_MoveVehicleList [i].m_MinusVal) 
-					bIamNotMinus = false;
+					bUserNotMinus = false;
 			} else {
 				m_AliveEnemy = true;
 				if(0 < m_MoveVehicleList [i].m_MinusVal) 
-					EmenyNotMinus = false;
+					bEnemyNotMinus = false;
 			}
 
 			m_MoveVehicleList [i].m_ArriveTime -= Time.deltaTime;
@@ -432,14 +432,14 @@ public class ForceScript : MonoBehaviour {
 					m_TextMeshClone.text = setVal.ToString();
 				}
 				else{
-					Vector3 BoompPos;
+					Vector3 BoomPos;
 					// The explosion and sound play only for a positive strength; a zero-strength
 					// arrival still runs the capture checks below.
 					if(m_MoveVehicleList [i].m_MinusVal > 0)
 					{
-						BoompPos = m_TextMeshClone.transform.position;
-						BoompPos.z = BoompPos.z-3.0f;
-						Destroy( Instantiate( Resources.Load( "Boom/BoomPrefab"),BoompPos,transform.rotation ) , 1.0f );
+						BoomPos = m_TextMeshClone.transform.position;
+						BoomPos.z = BoomPos.z-3.0f;
+						Destroy( Instantiate( Resources.Load( "Boom/BoomPrefab"),BoomPos,transform.rotation ) , 1.0f );
 						// Random.Range with ints excludes the upper bound, so 6..9 (4 of 10
 						// values) pick the first explosion sound and 0..5 pick the second.
 						if( Random.Range( 0,10 ) > 5 )
@@ -502,13 +502,13 @@ public class ForceScript : MonoBehaviour {
 		// Alive flags end true only when a side has a moving unit with strength above zero.
 		if(m_AliveUser)
 		{
-			if(bIamNotMinus)
+			if(bUserNotMinus)
 				m_AliveUser = false;
 		}
 
 		if(m_AliveEnemy)
 		{
-			if(EmenyNotMinus)
+			if(bEnemyNotMinus)
 				m_AliveEnemy = false;
 		}
 
@@ -571,19 +571,19 @@ public class ForceScript : MonoBehaviour {
 		// Travel ends 2.2 units short of the target so units stop at the base's edge. Example:
 		// distance 11.2 at speed 3 gives an arrive time of 3 seconds; anything within 2.2 arrives
 		// on the next update.
-		float changedis= dis - 2.2f;
-		if(changedis < 0.0f) changedis = 0.0f;
+		float moveDis= dis - 2.2f;
+		if(moveDis < 0.0f) moveDis = 0.0f;
 		// Arrive time depends on m_MoveSpeed at send time; changing the speed later alters
 		// movement but not the arrival moment.
-		AddData.m_ArriveTime = changedis / m_MoveSpeed;
+		AddData.m_ArriveTime = moveDis / m_MoveSpeed;
 		
 		Vector3 dir = (setEndPos - setStartPos);
 		dir.Normalize ();
 		
-		Vector3 m_pos = setStartPos;
-		Vector3 m_RePos = new Vector3(m_pos.x, 1.8f, m_pos.z);
-		Quaternion m_diq = Quaternion.Euler(0f, 180f, 0f);
-		AddData.m_TankClone = Instantiate (m_TankPrefab, m_RePos, m_diq) as GameObject;
+		Vector3 pos = setStartPos;
+		Vector3 rePos = new Vector3(pos.x, 1.8f, pos.z);
+		Quaternion rot = Quaternion.Euler(0f, 180f, 0f);
+		AddData.m_TankClone = Instantiate (m_TankPrefab, rePos, rot) as GameObject;
 		AnimationScript animation = (AnimationScript) AddData.m_TankClone.GetComponent ("AnimationScript");
 		if (animation != null) {
 			animation.SetImageGroup (0, 1);
@@ -608,25 +608,25 @@ public class ForceScript : MonoBehaviour {
 		
 		// A negative x texture scale mirrors the unit sprite so it faces left when heading left.
 		if (a_EndPos.x < a_StartPos.x) {
-			Vector2 MirrerY1 = Vector2.zero;
-			MirrerY1.x = -1.0f; MirrerY1.y = 1.0f;
+			Vector2 texScale = Vector2.zero;
+			texScale.x = -1.0f; texScale.y = 1.0f;
 			GameObject obj1 = AddData.m_TankClone;
-			obj1.renderer.material.SetTextureScale ("_MainTex", MirrerY1);
+			obj1.renderer.material.SetTextureScale ("_MainTex", texScale);
 		} else {
-			Vector2 MirrerY1 = Vector2.zero;
-			MirrerY1.x = 1.0f; MirrerY1.y = 1.0f;
+			Vector2 texScale = Vector2.zero;
+			texScale.x = 1.0f; texScale.y = 1.0f;
 			GameObject obj1 = AddData.m_TankClone;
-			obj1.renderer.material.SetTextureScale ("_MainTex", MirrerY1);
+			obj1.renderer.material.SetTextureScale ("_MainTex", texScale);
 		}
 
-		Vector3 m_pos2 = new Vector3(m_pos.x, 1.9f, m_pos.z + 2.7f);
-		Quaternion m_diq2 = Quaternion.Euler(0f, 180f, 0f);
-		AddData.m_HaloClone = Instantiate (m_CircleHaloPrefab, m_pos2, m_diq2) as GameObject;
+		Vector3 pos2 = new Vector3(pos.x, 1.9f, pos.z + 2.7f);
+		Quaternion rot2 = Quaternion.Euler(0f, 180f, 0f);
+		AddData.m_HaloClone = Instantiate (m_CircleHaloPrefab, pos2, rot2) as GameObject;
 		AddData.m_HaloClone.renderer.material.color = new Color (0.2f, 0.2f, 0.2f, 0.8f);
 
-		Vector3 m_pos3 = new Vector3(m_pos.x, 2.2f, m_pos.z + 2.7f);
-		Quaternion m_diq3 = Quaternion.Euler(90f, 0f, 0f);
-		AddData.m_Text3DClone = Instantiate (m_Text3DObj, m_pos3, m_diq3) as GameObject;
+		Vector3 pos3 = new Vector3(pos.x, 2.2f, pos.z + 2.7f);
+		Quaternion rot3 = Quaternion.Euler(90f, 0f, 0f);
+		AddData.m_Text3DClone = Instantiate (m_Text3DObj, pos3, rot3) as GameObject;
 		TextMesh TextMeshData = AddData.m_Text3DClone.GetComponent<TextMesh>();
 		TextMeshData.text = a_ShareNum.ToString ();
 		TextMeshData.renderer.material.color = new Color (0.4f, 1f, 1f, 1.0f);

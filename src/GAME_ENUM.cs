@@ -60,5 +60,5 @@ enum GAME_MODE
 
 enum Result
 {
-	Excute_Success = 0							// ERR_CODE.ERR_SUCCESS
+	Execute_Success = 0							// ERR_CODE.ERR_SUCCESS
 };

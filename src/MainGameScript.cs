@@ -57,17 +57,17 @@ public class MainGameScript : MonoBehaviour {
 	// Test Tick >
 
 	// < Search Objects
-	private GameObject[] m_ForceIalandList;
+	private GameObject[] m_ForceIslandList;
 	// Search Objects >
 	private bool		m_OneTwoStepState;
 
-	private bool		m_bPuase;
+	private bool		m_bPause;
 
 	private GameObject m_RefMapObj;
 	private RandomMapScript m_RandomMapCs;
 	private GameObject	m_CloneUserIsland;
 	private int			m_RanDifficulty;	// 0, 1, 2*, 3*
-	private Texture2D	m_LavelImage;
+	private Texture2D	m_LabelImage;
 	private GUIStyle	m_HelpTxtStyle;
 	private GUIStyle	m_ResultTxtStyle;
 
@@ -173,15 +173,15 @@ public class MainGameScript : MonoBehaviour {
 		bool bRandomStage = gMain.m_bRandRestart;
 
 		// Builds a 1x1 tinted texture at runtime to use as the background of the play-time label.
-		if (false == m_LavelImage) {
-			m_LavelImage = new Texture2D(1, 1);
-			Color iconLavel = new Color(0.26f, 0.60f, 1.0f, 0.4f);
-			m_LavelImage.SetPixel(0, 0, iconLavel);
-			m_LavelImage.Apply();
+		if (false == m_LabelImage) {
+			m_LabelImage = new Texture2D(1, 1);
+			Color labelColor = new Color(0.26f, 0.60f, 1.0f, 0.4f);
+			m_LabelImage.SetPixel(0, 0, labelColor);
+			m_LabelImage.Apply();
 		}
 		m_HelpTxtStyle = new GUIStyle();
 		m_HelpTxtStyle.normal.textColor = Color.white;
-		m_HelpTxtStyle.normal.background = m_LavelImage;
+		m_HelpTxtStyle.normal.background = m_LabelImage;
 		m_HelpTxtStyle.font = (Font)Resources.Load("Fonts/MALGUN", typeof(Font));
 		// Medal offsets differ by platform and language because the reward label before the medals
 		// has a different width. ResetLanguage repeats these numbers and must be kept in step.
@@ -267,19 +267,19 @@ public class MainGameScript : MonoBehaviour {
 				m_RefMapObj.renderer.material.SetTexture("_MainTex", randomMap);
 
 
-				int iRanDiffi = 0;
+				int iRanDifficulty = 0;
 				// Hard and crazy raise m_Difficulty past 100, which shortens attack cycles and
 				// lowers the AI probability values computed further down. Easy and normal keep the
 				// value from Awake/Start.
-				iRanDiffi = gMain.GetRandomDifficulty();
-				if (0 == iRanDiffi) {
+				iRanDifficulty = gMain.GetRandomDifficulty();
+				if (0 == iRanDifficulty) {
 					m_RanDifficulty = 0;	//  0 : Easy
-				} else if (1 == iRanDiffi) {
+				} else if (1 == iRanDifficulty) {
 					m_RanDifficulty = 1;	//  1 : Normal
-				} else if (2 == iRanDiffi) {
+				} else if (2 == iRanDifficulty) {
 					m_RanDifficulty = 2;	//  2* : Hard
 					m_Difficulty = 120;
-				} else if(3 == iRanDiffi) {
+				} else if(3 == iRanDifficulty) {
 					m_RanDifficulty = 3;	//  3* : Crazy
 					m_Difficulty = 130;
 				}
@@ -289,34 +289,34 @@ public class MainGameScript : MonoBehaviour {
 				m_RandomMapCs.InitRandMap(10.0f, 66.0f, 40.0f);
 				int iRanCombORSovi;
 				int iRanUserCount;
-				int iRanEnermyCount;
+				int iRanEnemyCount;
 				int iRanNeutralCount;
 				if (bRandomStage) {
 					iRanCombORSovi		= gMain.GetRandStageInfo().iRanCombORSovi;
 					iRanUserCount		= gMain.GetRandStageInfo().iRanUserCount;
-					iRanEnermyCount		= gMain.GetRandStageInfo().iRanEnermyCount;
+					iRanEnemyCount		= gMain.GetRandStageInfo().iRanEnemyCount;
 					iRanNeutralCount	= gMain.GetRandStageInfo().iRanNeutralCount;
 				} else {
 					// Integer ranges exclude the upper bound: nation 0..1, user bases 1..2, enemy
 					// bases 1..2, neutral bases 4..10.
 					iRanCombORSovi		= Random.Range(0, 2);
 					iRanUserCount		= Random.Range(1, 3);		// min : 1, max : 3(no include)
-					iRanEnermyCount		= Random.Range(1, 3);
+					iRanEnemyCount		= Random.Range(1, 3);
 					iRanNeutralCount	= Random.Range(4, 11);
 
 					// Hard always has one enemy base and crazy always two; both get 8..11 neutral
 					// bases.
 					if (2 == m_RanDifficulty) {
-						iRanEnermyCount =  1;
+						iRanEnemyCount =  1;
 						iRanNeutralCount = Random.Range(8, 12);
 					} else if (3 == m_RanDifficulty) {
-						iRanEnermyCount = 2;
+						iRanEnemyCount = 2;
 						iRanNeutralCount = Random.Range(8, 12);
 					}
 
 					gMain.GetRandStageInfo().iRanCombORSovi = iRanCombORSovi;
 					gMain.GetRandStageInfo().iRanUserCount = iRanUserCount;
-					gMain.GetRandStageInfo().iRanEnermyCount = iRanEnermyCount;
+					gMain.GetRandStageInfo().iRanEnemyCount = iRanEnemyCount;
 					gMain.GetRandStageInfo().iRanNeutralCount = iRanNeutralCount;
 				}
 
@@ -397,34 +397,34 @@ public class MainGameScript : MonoBehaviour {
 
 				// Slot 2 is never read by the enemy loop, because there are at most two enemy
 				// bases.
-				int[] iAddEnermyValCount = new int[3];
-				iAddEnermyValCount[2] = 1;
+				int[] iAddEnemyValCount = new int[3];
+				iAddEnemyValCount[2] = 1;
 				if ((0 <= m_RanDifficulty) && (m_RanDifficulty < 4)) {		// 0:easy, 1:normal, 2:hard, 3:crazy
-					float fMulepVal = 0.8f;
+					float fMulVal = 0.8f;
 					float fRandMulVal = 0.8f;
 					if (0 == m_RanDifficulty) {		// easy
-						fMulepVal = 0.8f;
+						fMulVal = 0.8f;
 						fRandMulVal = 0.8f;
 					} else if (1 == m_RanDifficulty) {		// normal
-						fMulepVal = 0.8f;
+						fMulVal = 0.8f;
 						fRandMulVal = 1.4f;
 					} else if (2 == m_RanDifficulty) {		// hard
-						fMulepVal = 2.0f;
+						fMulVal = 2.0f;
 						fRandMulVal = 2.1f;
 					} else {		// crazy
-						fMulepVal = 2.6f;
+						fMulVal = 2.6f;
 						fRandMulVal = 2.7f;
 					}
 
-					// Enemy budget = user total * fMulepVal. Example: user total 48 on easy gives
+					// Enemy budget = user total * fMulVal. Example: user total 48 on easy gives
 					// (int)(48 * 0.8) = 38.
-					int iTotalVal = (int)(iUserTotalValCount * fMulepVal);
+					int iTotalVal = (int)(iUserTotalValCount * fMulVal);
 
-					// From normal up, the budget is drawn from [total * fMulepVal, total *
+					// From normal up, the budget is drawn from [total * fMulVal, total *
 					// fRandMulVal). Example: 48 on normal gives Random.Range(38, 67), so 38..66.
 					// Both ends are kept at 1 or more.
 					if ((1 <= m_RanDifficulty) && (m_RanDifficulty < 4)) {		// 1:normal, 2:hard, 3:crazy
-						int iRndMinVal = (int)(iUserTotalValCount * fMulepVal);
+						int iRndMinVal = (int)(iUserTotalValCount * fMulVal);
 						if (iRndMinVal <= 0) {
 							iRndMinVal = 1;
 						}
@@ -435,27 +435,27 @@ public class MainGameScript : MonoBehaviour {
 						iTotalVal = Random.Range(iRndMinVal, iRndMaxVal);
 					}
 
-					if (1 == iRanEnermyCount) {
+					if (1 == iRanEnemyCount) {
 						if (iTotalVal <= 0) {
 							iTotalVal = 1;
 						}
-						iAddEnermyValCount[0] = iTotalVal;
-					} else if (2 == iRanEnermyCount) {
+						iAddEnemyValCount[0] = iTotalVal;
+					} else if (2 == iRanEnemyCount) {
 						// Two enemy bases split the budget evenly. An odd remainder is dropped
 						// (e.g. 67 gives 33 and 33), and each base gets at least 1.
-						int iSplit = iTotalVal / iRanEnermyCount;
+						int iSplit = iTotalVal / iRanEnemyCount;
 						if (iSplit <= 0) {
-							iAddEnermyValCount[0] = 1;
-							iAddEnermyValCount[1] = 1;
+							iAddEnemyValCount[0] = 1;
+							iAddEnemyValCount[1] = 1;
 						} else {
-							iAddEnermyValCount[0] = iSplit;
-							iAddEnermyValCount[1] = iSplit;
+							iAddEnemyValCount[0] = iSplit;
+							iAddEnemyValCount[1] = iSplit;
 						}
 					}
 				}
 
 				int iADMinusSum = 0;
-				for (int i = 0; i < iRanEnermyCount; i++) {
+				for (int i = 0; i < iRanEnemyCount; i++) {
 					if (bRandomStage) {
 						vecPos = (Vector2)gMain.GetRandStageInfo().RanEnemyList[i];
 					} else {
@@ -499,7 +499,7 @@ public class MainGameScript : MonoBehaviour {
 						if (bRandomStage) {
 							iSelRTextOnOffList = (int)gMain.GetRandStageInfo().SelRTextOnOffList[i];
 						} else {
-							iSelRTextOnOffList = iAddEnermyValCount[i];
+							iSelRTextOnOffList = iAddEnemyValCount[i];
 							gMain.GetRandStageInfo().SelRTextOnOffList.Add(iSelRTextOnOffList);
 						}
 						rScript.m_SetTextName		= iSelRTextOnOffList;
@@ -573,7 +573,7 @@ public class MainGameScript : MonoBehaviour {
 		m_GoAICount = 0.0;
 		//------------------------------------------------------------------------
 
-		m_ForceIalandList = GameObject.FindGameObjectsWithTag("ForceIaland");
+		m_ForceIslandList = GameObject.FindGameObjectsWithTag("ForceIaland");
 		// < InputBoxBar
 		m_layerMask = (1 << LayerMask.NameToLayer("MyIsland"));
 
@@ -648,7 +648,7 @@ public class MainGameScript : MonoBehaviour {
 		}
 
 		//------------------------------------------------------------------------
-		int iMulptiNum = m_EnemyAIBase.m_StartTerm + (int)((100.0f - m_Difficulty) * 0.1f);
+		int iStartTermNum = m_EnemyAIBase.m_StartTerm + (int)((100.0f - m_Difficulty) * 0.1f);
 		for (int i=0; i<5; i++) {
 			// The initial timers are random offsets in [0, 8) s so that the nations do not all
 			// attack in the same frame. They are stored for replays.
@@ -661,7 +661,7 @@ public class MainGameScript : MonoBehaviour {
 			m_EachNationAI[i].m_NextAttackCycle	= m_EnemyAIValue.m_AttackCycle;
 			m_EachNationAI[i].m_NowAttackOnOff	= false;
 			m_EachNationAI[i].m_NowAliveCount = 0;
-			m_EachNationAI[i].m_NowStartTermNum = iMulptiNum;
+			m_EachNationAI[i].m_NowStartTermNum = iStartTermNum;
 			if (m_EachNationAI[i].m_NowStartTermNum < 0) {
 				m_EachNationAI[i].m_NowStartTermNum = 0;
 			}
@@ -694,18 +694,18 @@ public class MainGameScript : MonoBehaviour {
 		m_LiveSortCount = 0;
 		// All AI scratch arrays are sized to the island count. Candidate and per-base counts can
 		// never exceed it, so the AI never allocates after this point.
-		m_ForSortForce = new ForSortArray[m_ForceIalandList.Length];
+		m_ForSortForce = new ForSortArray[m_ForceIslandList.Length];
 		m_CopySortCount = 0;
-		m_ForSortCopyIs = new ForSortArray[m_ForceIalandList.Length];
+		m_ForSortCopyIs = new ForSortArray[m_ForceIslandList.Length];
 		m_CandidateECount = 0;
-		m_GoAttackNum = new int[m_ForceIalandList.Length];
-		m_CandidateEInx = new int[m_ForceIalandList.Length];
-		m_CandidateEValue = new int[m_ForceIalandList.Length];
-		m_EachCandidateEm = new EachEmArray[m_ForceIalandList.Length];
-		for (int i=0; i<m_ForceIalandList.Length; i++) {
+		m_GoAttackNum = new int[m_ForceIslandList.Length];
+		m_CandidateEInx = new int[m_ForceIslandList.Length];
+		m_CandidateEValue = new int[m_ForceIslandList.Length];
+		m_EachCandidateEm = new EachEmArray[m_ForceIslandList.Length];
+		for (int i=0; i<m_ForceIslandList.Length; i++) {
 			m_EachCandidateEm[i].m_CandidateGoAtCount = 0;
 			m_EachCandidateEm[i].m_TotalDistance = 0.0f;
-			m_EachCandidateEm[i].m_CandidateGoAtList = new ForSortArray[m_ForceIalandList.Length];
+			m_EachCandidateEm[i].m_CandidateGoAtList = new ForSortArray[m_ForceIslandList.Length];
 		}
 		//KnowAI
 
@@ -982,11 +982,11 @@ public class MainGameScript : MonoBehaviour {
 		bool bAliveUser = false;
 		bool bAliveEnemy = false;
 		int iUserCount = 0;
-		int iEnermyCount = 0;
+		int iEnemyCount = 0;
 		// One pass over the islands counts living user and enemy bases and grows the troops on
 		// non-neutral bases. The counts live in the label text, so the text is parsed and
 		// rewritten.
-		foreach (GameObject islandObj in m_ForceIalandList) {
+		foreach (GameObject islandObj in m_ForceIslandList) {
 			if (null == islandObj) {
 				continue;
 			}
@@ -1002,7 +1002,7 @@ public class MainGameScript : MonoBehaviour {
 			if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				++iUserCount;
 			} else if (3 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
-				++iEnermyCount;
+				++iEnemyCount;
 			}
 
 			if (2 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
@@ -1070,7 +1070,7 @@ public class MainGameScript : MonoBehaviour {
 			Application.LoadLevel("ResultScene");
 			GMain.GetInstance().PlayToBGM(GAME_SND.SND_STAGELOSE_BGM);
 		}
-		if ((0 == iEnermyCount) && (false == bAliveEnemy)) {
+		if ((0 == iEnemyCount) && (false == bAliveEnemy)) {
 			GMain.GetInstance().EndGame();
 			GMain.GetInstance().SetResult(true);
 			Application.LoadLevel("ResultScene");
@@ -1156,30 +1156,30 @@ public class MainGameScript : MonoBehaviour {
 				GameObject finObj = null;
 				if (PickingForce(forWorldPos, ref finObj)) {
 					if (null != finObj) {
-						ForceScript Ob0F = (ForceScript)finObj.GetComponent("ForceScript");
+						ForceScript finScript = (ForceScript)finObj.GetComponent("ForceScript");
 						if (false == m_OneTwoStepState) {	// FirstState
-							if (m_EachNationAI[Ob0F.m_NationIndex].m_AffinityType == 0 ) {
-								foreach (GameObject islandObj in m_ForceIalandList) {
+							if (m_EachNationAI[finScript.m_NationIndex].m_AffinityType == 0 ) {
+								foreach (GameObject islandObj in m_ForceIslandList) {
 									if (null == islandObj) {
 										continue;
 									}
 									ForceScript eachScript = (ForceScript)islandObj.GetComponent("ForceScript");
 									eachScript.m_SelectGuideClone.active = false;
 								}
-								Ob0F.m_SelectGuideClone.active = true;
+								finScript.m_SelectGuideClone.active = true;
 								m_OneTwoStepState = true;
 							}
 						} else {	// MultiState
 							double attackNowTime = Time.realtimeSinceStartup;
 							double aMinusSampleTime = attackNowTime - m_LastAttackTime;
-							bool bBorgCloud = false;
+							bool bSent = false;
 							bool bSharknose = false;
 							bool bFishback = false;
 							bool bGunboat = false;
 							int iSelNational = 0;
 
 							ForceScript srcScript = null;
-							foreach (GameObject islandObj in m_ForceIalandList) {
+							foreach (GameObject islandObj in m_ForceIslandList) {
 								if (null == islandObj) {
 									continue;
 								}
@@ -1193,27 +1193,27 @@ public class MainGameScript : MonoBehaviour {
 										// floor(n/2) and keeps the rest; example: 5 sends 2 and
 										// keeps 3.
 										if (2 <= iAttackedNum) {
-											int iMuliCount = 1;
-											int iMultiLove = 1;
+											int iSendCount = 1;
+											int iKeepCount = 1;
 											if (2 <= iAttackedNum) {
-												iMuliCount = iAttackedNum / 2;
-												iMultiLove = iAttackedNum - iMuliCount;
+												iSendCount = iAttackedNum / 2;
+												iKeepCount = iAttackedNum - iSendCount;
 											}
-											srcScript.m_TextMeshClone.text = iMultiLove.ToString();
+											srcScript.m_TextMeshClone.text = iKeepCount.ToString();
 
 											Vector3 stPos = islandObj.transform.position;
 											Vector3 lastPos = finObj.transform.position;
 
 											// Vehicle size decides the sound: over 29 troops is
 											// gunboat, over 19 is fishback, otherwise sharknose.
-											if (29 < iMuliCount) {
+											if (29 < iSendCount) {
 												bGunboat = true;
-											} else if (19 < iMuliCount) {
+											} else if (19 < iSendCount) {
 												bFishback = true;
 											} else {
 												bSharknose = true;
 											}
-											Ob0F.AddVehicleList(iMuliCount, stPos, lastPos, srcScript.m_NationIndex);
+											finScript.AddVehicleList(iSendCount, stPos, lastPos, srcScript.m_NationIndex);
 											iSelNational = srcScript.m_NationIndex;
 
 											double sampleTime = Time.realtimeSinceStartup;
@@ -1222,12 +1222,12 @@ public class MainGameScript : MonoBehaviour {
 											// rapid player activity.
 											m_BeforeMonitTerm = sampleTime - m_LastMonitTime;
 											m_LastMonitTime = sampleTime;
-											bBorgCloud = true;
+											bSent = true;
 
 											// Records the sender as the target's vengeance nation,
 											// which gives the AI its chance to counter-attack.
-											if (0 <= Ob0F.m_NationIndex && Ob0F.m_NationIndex < 5) {
-												m_EachNationAI[Ob0F.m_NationIndex].m_VengeanceNIndex = srcScript.m_NationIndex;
+											if (0 <= finScript.m_NationIndex && finScript.m_NationIndex < 5) {
+												m_EachNationAI[finScript.m_NationIndex].m_VengeanceNIndex = srcScript.m_NationIndex;
 											}
 										}
 									}
@@ -1238,21 +1238,21 @@ public class MainGameScript : MonoBehaviour {
 							}
 
 							if (bGunboat) {
-								VehicleSounePlay(iSelNational , 2);
+								VehicleSoundPlay(iSelNational , 2);
 							}
 							if (bFishback) {
-								VehicleSounePlay(iSelNational , 1);
+								VehicleSoundPlay(iSelNational , 1);
 							}
 							if (bSharknose) {
-								VehicleSounePlay(iSelNational , 0);
+								VehicleSoundPlay(iSelNational , 0);
 							}
 
-							if (bBorgCloud) {
+							if (bSent) {
 								m_LastAttackTime = attackNowTime;
 							}
 
 							// StartTarget runs even when nothing was sent; iSelNational is then 0.
-							Ob0F.StartTarget(iSelNational);
+							finScript.StartTarget(iSelNational);
 							m_OneTwoStepState = false;
 						}
 					}
@@ -1282,7 +1282,7 @@ public class MainGameScript : MonoBehaviour {
 				m_PickSkillPos.x = BeforeScaleX;
 				m_PickSkillPos.y = BeforeScaleY;
 
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					if (null != islandObj) {
 						ForceScript pickScript = (ForceScript)islandObj.GetComponent("ForceScript");
 						vecPos = islandObj.transform.position;
@@ -1302,10 +1302,10 @@ public class MainGameScript : MonoBehaviour {
 									m_MarkSkillHaloObj.active = true;
 
 									if (null != m_SSelectRect) {
-										float fRemainSaftyGab = 3.0f;
+										float fRemainSafetyGap = 3.0f;
 										// The ring around the chosen base is its diameter plus 3,
 										// so it clears the base's edge.
-										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSaftyGab;
+										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSafetyGap;
 										m_SSelectRect.transform.localScale = new Vector3(fRemainScaleGap + 0.2f , 0.3f , fRemainScaleGap + 0.2f);
 										m_SSelectRect.renderer.material.color = new Color(0.60f , 0.80f , 1.00f , 1.00f);
 										m_SSelectRect.transform.position = new Vector3(vecPos.x , 1.5f , vecPos.z);
@@ -1320,8 +1320,8 @@ public class MainGameScript : MonoBehaviour {
 									m_MarkSkillHaloObj.active = true;
 
 									if (null != m_SSelectRect) {
-										float fRemainSaftyGab = 3.0f;
-										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSaftyGab;
+										float fRemainSafetyGap = 3.0f;
+										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSafetyGap;
 										m_SSelectRect.transform.localScale = new Vector3(fRemainScaleGap + 0.2f , 0.3f , fRemainScaleGap + 0.2f);
 										m_SSelectRect.renderer.material.color = new Color(0.60f , 0.80f , 1.00f , 1.00f);
 										m_SSelectRect.transform.position = new Vector3(vecPos.x , 1.5f , vecPos.z);
@@ -1336,8 +1336,8 @@ public class MainGameScript : MonoBehaviour {
 									m_MarkSkillHaloObj.active = true;
 
 									if (null != m_SSelectRect) {
-										float fRemainSaftyGab = 3.0f;
-										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSaftyGab;
+										float fRemainSafetyGap = 3.0f;
+										float fRemainScaleGap = (pickScript.m_RealLandRadius * 2.0f) + fRemainSafetyGap;
 										m_SSelectRect.transform.localScale = new Vector3(fRemainScaleGap + 0.2f , 0.3f , fRemainScaleGap + 0.2f);
 										m_SSelectRect.renderer.material.color = new Color(0.60f , 0.80f , 1.00f , 1.00f);
 										m_SSelectRect.transform.position = new Vector3(vecPos.x , 1.5f , vecPos.z);
@@ -1381,7 +1381,7 @@ public class MainGameScript : MonoBehaviour {
 				BeforeScaleY = m_PickSkillPos.y;
 				Vector3 forWorldPos = Vector3.zero;
 
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					if (null != islandObj) {
 						ForceScript pickScript = (ForceScript)islandObj.GetComponent("ForceScript");
 						vecPos = islandObj.transform.position;
@@ -1574,7 +1574,7 @@ public class MainGameScript : MonoBehaviour {
 										// Hidden skill: -30 on every enemy base within 300 layout
 										// units of the drop point. At 0 or below a base turns
 										// neutral.
-										foreach (GameObject eachIsland in m_ForceIalandList) {
+										foreach (GameObject eachIsland in m_ForceIslandList) {
 											if (null == eachIsland) {
 												continue;
 											}
@@ -1683,13 +1683,13 @@ public class MainGameScript : MonoBehaviour {
 						eState.y = m_OldCursorPos.y;
 					}
 
-					Vector3 vecSST = Vector3.zero;
+					Vector3 vecSTART = Vector3.zero;
 					Vector3 vecEND = Vector3.zero;
-					Vector3 worldSST = Vector3.zero;
+					Vector3 worldSTART = Vector3.zero;
 					Vector3 worldEND = Vector3.zero;
 					Vector3 selIslandPos = Vector3.zero;
-					float saftyMoveVal = 2.5f;
-					foreach (GameObject eachIslandObj in m_ForceIalandList) {
+					float safetyMoveVal = 2.5f;
+					foreach (GameObject eachIslandObj in m_ForceIslandList) {
 						if (null != eachIslandObj) {
 							ForceScript cScriptF = (ForceScript)eachIslandObj.GetComponent("ForceScript");
 							cScriptF.m_SelectGuideClone.active = false;
@@ -1697,29 +1697,29 @@ public class MainGameScript : MonoBehaviour {
 							if(0 != m_EachNationAI[cScriptF.m_NationIndex].m_AffinityType)
 								continue;
 
-							saftyMoveVal = cScriptF.m_RealLandRadius;
+							safetyMoveVal = cScriptF.m_RealLandRadius;
 
-							vecSST.x = sState.x;
-							vecSST.y = sState.y;
-							vecSST.z = 0;
+							vecSTART.x = sState.x;
+							vecSTART.y = sState.y;
+							vecSTART.z = 0;
 
 							vecEND.x = eState.x;
 							vecEND.y = eState.y;
 							vecEND.z = 0;
 
-							worldSST = Camera.main.ScreenToWorldPoint(vecSST);
+							worldSTART = Camera.main.ScreenToWorldPoint(vecSTART);
 							worldEND = Camera.main.ScreenToWorldPoint(vecEND);
 							// The box is widened by each base's radius, so a base counts when its
 							// edge falls inside the box, not only its centre.
-							worldSST.x = worldSST.x - saftyMoveVal;
-							worldSST.z = worldSST.z - saftyMoveVal;
-							worldEND.x = worldEND.x + saftyMoveVal;
-							worldEND.z = worldEND.z + saftyMoveVal;
+							worldSTART.x = worldSTART.x - safetyMoveVal;
+							worldSTART.z = worldSTART.z - safetyMoveVal;
+							worldEND.x = worldEND.x + safetyMoveVal;
+							worldEND.z = worldEND.z + safetyMoveVal;
 
 							selIslandPos = eachIslandObj.transform.position;
 
-							if ( (worldSST.x < selIslandPos.x) && (selIslandPos.x < worldEND.x)
-							   && (worldSST.z < selIslandPos.z) && (selIslandPos.z < worldEND.z) ) {
+							if ( (worldSTART.x < selIslandPos.x) && (selIslandPos.x < worldEND.x)
+							   && (worldSTART.z < selIslandPos.z) && (selIslandPos.z < worldEND.z) ) {
 								cScriptF.m_SelectGuideClone.active = true;
 								m_OneTwoStepState = true;
 							}
@@ -1806,9 +1806,9 @@ public class MainGameScript : MonoBehaviour {
 				this.enabled = false;
 			}
 			// Restarts the music after an Android pause stopped it, on the first key press.
-			if (m_bPuase && Input.anyKeyDown) {
+			if (m_bPause && Input.anyKeyDown) {
 				GMain.GetInstance().PlayToBGM(GMain.GetInstance().GetNowBGM());
-				m_bPuase = false;
+				m_bPause = false;
 			}
 		}
 	}
@@ -1894,7 +1894,7 @@ public class MainGameScript : MonoBehaviour {
 	bool PickingForce(Vector3 a_WMousePos, ref GameObject a_FindObj) {
 		Vector3 checkIslandVector = Vector3.zero;
 		ForceScript scriptF;
-		foreach (GameObject islandObj in m_ForceIalandList) {
+		foreach (GameObject islandObj in m_ForceIslandList) {
 			if (islandObj == null) {
 				continue;
 			}
@@ -1904,11 +1904,11 @@ public class MainGameScript : MonoBehaviour {
 			scriptF = (ForceScript)islandObj.GetComponent("ForceScript");
 			// Pick radius is the base radius plus 0.6, compared squared on the XZ plane. The first
 			// hit in list order wins.
-			float fSaftyRadius = scriptF.m_RealLandRadius + 0.6f;
+			float fSafetyRadius = scriptF.m_RealLandRadius + 0.6f;
 
 			Vector3 disForward = a_WMousePos - checkIslandVector;
-			float disWZ = (disForward.x * disForward.x) + (disForward.z * disForward.z);
-			if (disWZ <= (fSaftyRadius * fSaftyRadius)) {
+			float disXZ = (disForward.x * disForward.x) + (disForward.z * disForward.z);
+			if (disXZ <= (fSafetyRadius * fSafetyRadius)) {
 				a_FindObj = islandObj;
 				return true;
 			}
@@ -1944,7 +1944,7 @@ public class MainGameScript : MonoBehaviour {
 		int iPinkCount = 0;
 		// Counts bases per non-user faction. Neutral bases are counted before the neutral skip, so
 		// only iYellowCount includes them.
-		foreach (GameObject islandObj in m_ForceIalandList) {
+		foreach (GameObject islandObj in m_ForceIslandList) {
 			if (null == islandObj) {
 				continue;
 			}
@@ -1991,7 +1991,7 @@ public class MainGameScript : MonoBehaviour {
 			++iFactionCount;
 		}
 
-		int iNationForceCount = m_ForceIalandList.Length;
+		int iNationForceCount = m_ForceIslandList.Length;
 		for (int iNation=0; iNation<5; iNation++) {
 			m_EachNationAI[iNation].m_NowAttackOnOff = false;
 
@@ -2006,9 +2006,9 @@ public class MainGameScript : MonoBehaviour {
 			m_EachNationAI[iNation].m_AddTimerCount = m_EachNationAI[iNation].m_AddTimerCount + aMinusSampleTime;
 			if (m_EachNationAI[iNation].m_NextAttackCycle < m_EachNationAI[iNation].m_AddTimerCount) {
 				m_EachNationAI[iNation].m_AddTimerCount = 0;
-				double minuAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
+				double minusAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
 				double plusAttackTimeVal = m_EnemyAIValue.m_AttackCycle + m_EnemyAIValue.m_ExtraAttackCycle;
-				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
+				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minusAttackTimeVal, (float)plusAttackTimeVal);
 
 
 				//----
@@ -2046,10 +2046,10 @@ public class MainGameScript : MonoBehaviour {
 					}
 					//----
 					if (1 == iRandTimer) {
-						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minuAttackTimeVal;
+						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minusAttackTimeVal;
 					} else if (2 == iRandTimer) {
-						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minuAttackTimeVal;
-						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minuAttackTimeVal;
+						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minusAttackTimeVal;
+						m_EachNationAI[iNation].m_NextAttackCycle = m_EachNationAI[iNation].m_NextAttackCycle + minusAttackTimeVal;
 					}
 				}
 				//----
@@ -2077,7 +2077,7 @@ public class MainGameScript : MonoBehaviour {
 				ForceScript eachScriptF;
 				int iBuildIndex = 0;
 				int iTextVal = 0;
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					++iBuildIndex;
 					if (null == islandObj) {
 						continue;
@@ -2113,7 +2113,7 @@ public class MainGameScript : MonoBehaviour {
 				ForceScript BeS = null;
 				Vector3 BeVec = Vector3.zero;
 				float BeGap = 0.0f;
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					m_EachNationAI[iNation].m_NowAttackNum = 0;
 					++myIndex;
 					if (null == islandObj) {
@@ -2149,7 +2149,7 @@ public class MainGameScript : MonoBehaviour {
 						m_ForSortCopyIs[smallForceIndex].m_IslandIndex = m_ForSortForce[smallForceIndex].m_IslandIndex;
 						m_ForSortCopyIs[smallForceIndex].m_Value = m_ForSortForce[smallForceIndex].m_Value;
 						iElemTmp = m_ForSortForce[smallForceIndex].m_IslandIndex;
-						BeObj = m_ForceIalandList[iElemTmp];
+						BeObj = m_ForceIslandList[iElemTmp];
 						BeS = (ForceScript)BeObj.GetComponent("ForceScript");
 						if (null != BeS) {
 							BeVec = BeObj.transform.position;
@@ -2177,7 +2177,7 @@ public class MainGameScript : MonoBehaviour {
 						if (iNationForceCount <= iElemTmp) {
 							continue;
 						}
-						BeObj = m_ForceIalandList[iElemTmp];
+						BeObj = m_ForceIslandList[iElemTmp];
 						BeS = (ForceScript)BeObj.GetComponent("ForceScript");
 						if (null != BeS) {
 							BeVec = BeObj.transform.position;
@@ -2219,9 +2219,9 @@ public class MainGameScript : MonoBehaviour {
 							if (iNationCount <= 0) {
 								m_GoAttackNum[m_CandidateECount] = smallForceIndex + 1;
 								m_EachCandidateEm[m_CandidateECount].m_CandidateGoAtCount = smallForceIndex + 1;
-								int nROC = m_EachCandidateEm[m_CandidateECount].m_CandidateGoAtCount;
+								int nGoAtCount = m_EachCandidateEm[m_CandidateECount].m_CandidateGoAtCount;
 								float aTotalDist = 0.0f;
-								for (int ni=0; ni<nROC; ni++) {
+								for (int ni=0; ni<nGoAtCount; ni++) {
 									// Copies the sender prefix and its squared distances. The
 									// distance total is used to rank candidates by closeness.
 									m_EachCandidateEm[m_CandidateECount].m_CandidateGoAtList[ni].m_IslandIndex = m_ForSortCopyIs[ni].m_IslandIndex;
@@ -2309,7 +2309,7 @@ public class MainGameScript : MonoBehaviour {
 						if (iNationForceCount <= sFoundC) {
 							continue;
 						}
-						foundObj = m_ForceIalandList[sFoundC];
+						foundObj = m_ForceIslandList[sFoundC];
 						foundScript = (ForceScript)foundObj.GetComponent("ForceScript");
 						iVCount = foundScript.m_MoveVehicleList.Count;
 						if (0 < iVCount) {
@@ -2426,11 +2426,11 @@ public class MainGameScript : MonoBehaviour {
 						}
 
 						sAKIndex = m_EachCandidateEm[temp].m_CandidateGoAtList[rC2].m_IslandIndex;
-						ctargetObj = m_ForceIalandList[sAKIndex];
+						ctargetObj = m_ForceIslandList[sAKIndex];
 						ctargetScript = (ForceScript)ctargetObj.GetComponent("ForceScript");
 						if (null != ctargetScript) {
 							stTIndex = m_EachNationAI[iNation].m_NowTargetFIndex;
-							csrcObj = m_ForceIalandList[stTIndex];
+							csrcObj = m_ForceIslandList[stTIndex];
 							csrcScript = (ForceScript)csrcObj.GetComponent("ForceScript");
 							if (null != csrcScript) {
 								csrcC = int.Parse(ctargetScript.m_TextMeshClone.text);
@@ -2466,13 +2466,13 @@ public class MainGameScript : MonoBehaviour {
 
 					////////////////////////////////////////////////////////////////////////
 					if (bGunboat) {
-						VehicleSounePlay(ctargetScript.m_NationIndex , 2);
+						VehicleSoundPlay(ctargetScript.m_NationIndex , 2);
 					}
 					if (bFishback) {
-						VehicleSounePlay(ctargetScript.m_NationIndex , 1);
+						VehicleSoundPlay(ctargetScript.m_NationIndex , 1);
 					}
 					if (bSharknose) {
-						VehicleSounePlay(ctargetScript.m_NationIndex , 0);
+						VehicleSoundPlay(ctargetScript.m_NationIndex , 0);
 					}
 				}
 			}
@@ -2499,7 +2499,7 @@ public class MainGameScript : MonoBehaviour {
 		// 중립 기지수
 		ForceScript scriptF;
 		int iNeutralCount = 0;
-		foreach (GameObject islandObj in m_ForceIalandList) {
+		foreach (GameObject islandObj in m_ForceIslandList) {
 			if (null == islandObj) {
 				continue;
 			}
@@ -2518,7 +2518,7 @@ public class MainGameScript : MonoBehaviour {
 
 		//
 		int iNationCount = 0;
-		int iNationForceCount = m_ForceIalandList.Length;
+		int iNationForceCount = m_ForceIslandList.Length;
 		for (int iNation=0; iNation<5; iNation++) {
 			m_EachNationAI[iNation].m_NowAttackOnOff = false;
 
@@ -2533,9 +2533,9 @@ public class MainGameScript : MonoBehaviour {
 			m_EachNationAI[iNation].m_AddTimerCount = m_EachNationAI[iNation].m_AddTimerCount + aMinusSampleTime;
 			if (m_EachNationAI[iNation].m_NextAttackCycle < m_EachNationAI[iNation].m_AddTimerCount) {
 				m_EachNationAI[iNation].m_AddTimerCount = 0;
-				double minuAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
+				double minusAttackTimeVal = m_EnemyAIValue.m_AttackCycle;
 				double plusAttackTimeVal = m_EnemyAIValue.m_AttackCycle + m_EnemyAIValue.m_ExtraAttackCycle;
-				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minuAttackTimeVal, (float)plusAttackTimeVal);
+				m_EachNationAI[iNation].m_NextAttackCycle = Random.Range((float)minusAttackTimeVal, (float)plusAttackTimeVal);
 
 				int smallForceIndex;
 				for (smallForceIndex=0; smallForceIndex<iNationForceCount; smallForceIndex++) {
@@ -2558,7 +2558,7 @@ public class MainGameScript : MonoBehaviour {
 				ForceScript eachScriptF;
 				int iBuildIndex = 0;
 				int iTextVal = 0;
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					++iBuildIndex;
 					if (null == islandObj) {
 						continue;
@@ -2594,7 +2594,7 @@ public class MainGameScript : MonoBehaviour {
 				ForceScript BeS = null;
 				Vector3 BeVec = Vector3.zero;
 				float BeGap = 0.0f;
-				foreach (GameObject islandObj in m_ForceIalandList) {
+				foreach (GameObject islandObj in m_ForceIslandList) {
 					m_EachNationAI[iNation].m_NowAttackNum = 0;
 					++myIndex;
 					if (null == islandObj) {
@@ -2626,7 +2626,7 @@ public class MainGameScript : MonoBehaviour {
 						m_ForSortCopyIs[smallForceIndex].m_IslandIndex = m_ForSortForce[smallForceIndex].m_IslandIndex;
 						m_ForSortCopyIs[smallForceIndex].m_Value = m_ForSortForce[smallForceIndex].m_Value;
 						iElemTmp = m_ForSortForce[smallForceIndex].m_IslandIndex;
-						BeObj = m_ForceIalandList[iElemTmp];
+						BeObj = m_ForceIslandList[iElemTmp];
 						BeS = (ForceScript)BeObj.GetComponent("ForceScript");
 						if (null != BeS) {
 							BeVec = BeObj.transform.position;
@@ -2649,7 +2649,7 @@ public class MainGameScript : MonoBehaviour {
 						if (iNationForceCount <= iElemTmp) {
 							continue;
 						}
-						BeObj = m_ForceIalandList[iElemTmp];
+						BeObj = m_ForceIslandList[iElemTmp];
 						BeS = (ForceScript)BeObj.GetComponent("ForceScript");
 						if (null != BeS) {
 							BeVec = BeObj.transform.position;
@@ -2740,7 +2740,7 @@ public class MainGameScript : MonoBehaviour {
 						if (iNationForceCount <= sFoundC) {
 							continue;
 						}
-						foundObj = m_ForceIalandList[sFoundC];
+						foundObj = m_ForceIslandList[sFoundC];
 						foundScript = (ForceScript)foundObj.GetComponent("ForceScript");
 						iVCount = foundScript.m_MoveVehicleList.Count;
 						if (0 < iVCount) {
@@ -2818,7 +2818,7 @@ public class MainGameScript : MonoBehaviour {
 					bool bDebugCrazy = false;
 					if (m_EachNationAI[iNation].m_NowAttackOnOff) {
 						int iDebugTargetFIndex = m_EachNationAI[iNation].m_NowTargetFIndex;
-						GameObject debugTargetObj = m_ForceIalandList[iDebugTargetFIndex];
+						GameObject debugTargetObj = m_ForceIslandList[iDebugTargetFIndex];
 						ForceScript debugTargetScript = (ForceScript)debugTargetObj.GetComponent("ForceScript");
 						if (null != debugTargetScript) {
 							int iDebugAffinityType = m_EachNationAI[debugTargetScript.m_NationIndex].m_AffinityType;
@@ -2845,7 +2845,7 @@ public class MainGameScript : MonoBehaviour {
 							if (iNationForceCount <= iElemTmp) {
 								continue;
 							}
-							BeObj = m_ForceIalandList[iElemTmp];
+							BeObj = m_ForceIslandList[iElemTmp];
 							BeS = (ForceScript)BeObj.GetComponent("ForceScript");
 							if (null == BeS) {
 								continue;
@@ -2974,11 +2974,11 @@ public class MainGameScript : MonoBehaviour {
 						if (sAKIndex == m_EachNationAI[iNation].m_NowTargetFIndex) {
 							continue;
 						}
-						ctargetObj = m_ForceIalandList[sAKIndex];
+						ctargetObj = m_ForceIslandList[sAKIndex];
 						ctargetScript = (ForceScript)ctargetObj.GetComponent("ForceScript");
 						if (null != ctargetScript) {
 							stTIndex = m_EachNationAI[iNation].m_NowTargetFIndex;
-							csrcObj = m_ForceIalandList[stTIndex];
+							csrcObj = m_ForceIslandList[stTIndex];
 							csrcScript = (ForceScript)csrcObj.GetComponent("ForceScript");
 							if (null != csrcScript) {
 								csrcC = int.Parse(ctargetScript.m_TextMeshClone.text);
@@ -3011,13 +3011,13 @@ public class MainGameScript : MonoBehaviour {
 
 					////////////////////////////////////////////////////////////////////////
 					if (bGunboat) {
-						VehicleSounePlay(ctargetScript.m_NationIndex, 2);
+						VehicleSoundPlay(ctargetScript.m_NationIndex, 2);
 					}
 					if (bFishback) {
-						VehicleSounePlay(ctargetScript.m_NationIndex, 1);
+						VehicleSoundPlay(ctargetScript.m_NationIndex, 1);
 					}
 					if (bSharknose) {
-						VehicleSounePlay(ctargetScript.m_NationIndex, 0);
+						VehicleSoundPlay(ctargetScript.m_NationIndex, 0);
 					}
 				}
 			}
@@ -3046,7 +3046,7 @@ public class MainGameScript : MonoBehaviour {
 		// Every vehicle is compared with every other, quadratic in vehicle count. The pairing
 		// includes a vehicle with itself, and that pair is skipped. IndexA and iCursorA hold
 		// 1-based list positions.
-		foreach (GameObject islandObj in m_ForceIalandList) {
+		foreach (GameObject islandObj in m_ForceIslandList) {
 			IndexA++;
 			if (null == islandObj) {
 				continue;
@@ -3057,7 +3057,7 @@ public class MainGameScript : MonoBehaviour {
 			for (int i=0; i<sV; i++) {
 				cell0 = scriptF.m_MoveVehicleList[i];
 				iCursorA = 0;
-				foreach (GameObject eachIslandObj in m_ForceIalandList) {
+				foreach (GameObject eachIslandObj in m_ForceIslandList) {
 					iCursorA++;
 					if (null == eachIslandObj) {
 						continue;
@@ -3200,7 +3200,7 @@ public class MainGameScript : MonoBehaviour {
 	// Collision >
 
 	//==================================================================================================
-	void VehicleSounePlay(int iNation, int iType) {
+	void VehicleSoundPlay(int iNation, int iType) {
 		// Type 0 plays a per-nation soldier sound, and neutral nation 2 has none. Types 1 and 2
 		// play the tank and prop sounds.
 		if(0 == iType) {	// Man
@@ -3228,7 +3228,7 @@ public class MainGameScript : MonoBehaviour {
 		if (pause) {
 			if (RuntimePlatform.Android == Application.platform) {
 				GMain.GetInstance().StopToBGM();
-				m_bPuase = true;
+				m_bPause = true;
 			}
 
 			Time.timeScale = 0.0f;

@@ -18,7 +18,7 @@ public class MainMenuScript : MonoBehaviour {
 	/// <summary>
 	/// Set only on an Android pause; Update clears it on the next key press and restarts the music.
 	/// </summary>
-	private bool      m_bPuase;
+	private bool      m_bPause;
 
 	[HideInInspector]
 	public GUIStyle MissionButtonStyle;
@@ -512,10 +512,10 @@ public class MainMenuScript : MonoBehaviour {
 
 			// Music is resumed on the first key press after returning, not when the app resumes.
 			// This branch never runs on iPhone, but the flag is set only on Android.
-			if(m_bPuase && Input.anyKeyDown)
+			if(m_bPause && Input.anyKeyDown)
 			{
 				GMain.GetInstance().PlayToBGM(GMain.GetInstance().GetNowBGM());
-				m_bPuase = false;
+				m_bPause = false;
 			}
 		}
 	}
@@ -529,7 +529,7 @@ public class MainMenuScript : MonoBehaviour {
 			{
 				GMain.GetInstance().StopToBGM();
 
-				m_bPuase = true;
+				m_bPause = true;
 			}
 		}
 	}

@@ -29,7 +29,7 @@ public class MessageBoxScript : MonoBehaviour
 	Matrix4x4 	m_matGUI;
 	
 	Texture2D	m_texButtonOK = null;
-	Texture2D	m_texButtonCancle = null;
+	Texture2D	m_texButtonCancel = null;
 	
 	Vector2		m_vScreenScale = new Vector2(0f,0f);
 
@@ -142,7 +142,7 @@ public class MessageBoxScript : MonoBehaviour
 		}
 		GUIUtility.ScaleAroundPivot( new Vector2(-1,1), vAdjust );	// 화면 전환
 		adjustX += m_bButtonHover[1] ? 20 : 0;
-		GUI.Label( new Rect( fDrawX + 150 + adjustX, fDrawY, 150, 50 ), m_texButtonCancle );		
+		GUI.Label( new Rect( fDrawX + 150 + adjustX, fDrawY, 150, 50 ), m_texButtonCancel );		
 	}	
 	
 	
@@ -248,7 +248,7 @@ public class MessageBoxScript : MonoBehaviour
 		if( nLanguage == 0 )	// 한글
 		{
 			m_texButtonOK = (Texture2D)Resources.Load("Background/ui_yes_button01", typeof(Texture2D));
-			m_texButtonCancle = (Texture2D)Resources.Load("Background/ui_cancel_button01", typeof(Texture2D));
+			m_texButtonCancel = (Texture2D)Resources.Load("Background/ui_cancel_button01", typeof(Texture2D));
 			
 			m_strTitle = "알림";
 			m_strMSG = "종료하시겠습니까?";
@@ -256,7 +256,7 @@ public class MessageBoxScript : MonoBehaviour
 		else if( nLanguage == 1 )	// 영어
 		{
 			m_texButtonOK = (Texture2D)Resources.Load("Background/ui_yes_button01_e", typeof(Texture2D));
-			m_texButtonCancle = (Texture2D)Resources.Load("Background/ui_cancel_button01_e", typeof(Texture2D));
+			m_texButtonCancel = (Texture2D)Resources.Load("Background/ui_cancel_button01_e", typeof(Texture2D));
 			
 			m_strTitle = "Notice";	
 			m_strMSG = "Do you want to quit?";

@@ -374,10 +374,10 @@ public class RandomMapScript : MonoBehaviour
         m_AndroidWidth = a_DeviceWidth;
         m_AndroidHeight = a_DeviceHeight;
 
-        float homoWidth = m_AndroidWidth % m_BlockSize;
+        float remainWidth = m_AndroidWidth % m_BlockSize;
         // The float % is exact only when the width is a whole multiple. A remainder of any size
         // adds a column.
-        if (homoWidth == 0)
+        if (remainWidth == 0)
         {
             m_ShiftStartXX = m_AndroidWidth / 2;
 
@@ -385,27 +385,27 @@ public class RandomMapScript : MonoBehaviour
         }
         else
         {
-            int getpixel = (int)(m_AndroidWidth / m_BlockSize);
-            getpixel += 1;
-            m_BlockCountXX = getpixel;
+            int blockCount = (int)(m_AndroidWidth / m_BlockSize);
+            blockCount += 1;
+            m_BlockCountXX = blockCount;
 
-            float newWidth = getpixel * m_BlockSize;
+            float newWidth = blockCount * m_BlockSize;
             m_ShiftStartXX = newWidth / 2;
         }
 
-        float homoHeight = m_AndroidHeight % m_BlockSize;
-        if (homoHeight == 0)
+        float remainHeight = m_AndroidHeight % m_BlockSize;
+        if (remainHeight == 0)
         {
             m_ShiftStartZZ = m_AndroidHeight / 2;
             m_BlockCountZZ = (int)(m_AndroidHeight / m_BlockSize);
         }
         else
         {
-            int getpixel = (int)(m_AndroidHeight / m_BlockSize);
-            getpixel += 1;
-            m_BlockCountZZ = getpixel;
+            int blockCount = (int)(m_AndroidHeight / m_BlockSize);
+            blockCount += 1;
+            m_BlockCountZZ = blockCount;
 
-            float newHeight = getpixel * m_BlockSize;
+            float newHeight = blockCount * m_BlockSize;
             m_ShiftStartZZ = newHeight / 2;
         }
 

@@ -13,7 +13,7 @@ public class RandomStageInfo
     // 혼잡
     public int iRanCombORSovi; // comb/sovi : random mode:1/2
     public int iRanUserCount;
-    public int iRanEnermyCount;
+    public int iRanEnemyCount;
     public int iRanNeutralCount; 
     // 랜덤(컴퓨, 각 섬 파워)
     public ArrayList RanKindIslandList; 
@@ -28,7 +28,7 @@ public class RandomStageInfo
     // ADDEXP, 유저 섬들 위치 
     public ArrayList AddTimerCountList;
     public ArrayList RanUserPosList;
-    public ArrayList RanEnermyPosList;
+    public ArrayList RanEnemyPosList;
     public ArrayList RanNeutralPosList;
 
     /// <summary>
@@ -46,7 +46,7 @@ public class RandomStageInfo
       RanValueList = new ArrayList();
       AddTimerCountList = new ArrayList();
       RanUserPosList = new ArrayList();
-      RanEnermyPosList = new ArrayList();
+      RanEnemyPosList = new ArrayList();
       RanNeutralPosList = new ArrayList();
 
       // Only set in the constructor, so Reset keeps the random on/off choice.
@@ -68,7 +68,7 @@ public class RandomStageInfo
       // Counts are reset separately from the position lists, so keep both in step when filling
       // them.
       iRanUserCount = 0;
-      iRanEnermyCount = 0;
+      iRanEnemyCount = 0;
       iRanNeutralCount = 0;
       // 랜덤(컴퓨, 각 섬 파워)
       RanKindIslandList.Clear();
@@ -82,7 +82,7 @@ public class RandomStageInfo
       RanValueList.Clear();
       AddTimerCountList.Clear();
       RanUserPosList.Clear();
-      RanEnermyPosList.Clear();
+      RanEnemyPosList.Clear();
       RanNeutralPosList.Clear();
     }
 }

@@ -28,7 +28,7 @@ public class RankingSceneScript : MonoBehaviour {
 	int		m_iTabIndex;
 
 	Vector2 m_vScreenScale;
-	bool	m_bPuase;
+	bool	m_bPause;
 	int m_iMyRank;
 
 	void Start () {
@@ -75,7 +75,7 @@ public class RankingSceneScript : MonoBehaviour {
 
 		m_vScreenScale = GMain.GetInstance ().GetScreenScale ();
 		
-		m_bPuase = false;
+		m_bPause = false;
 
 		if (GMain.GetInstance ().GetServerAccessState ()) {
 			NetWork_UpdateRankingData ();		
@@ -84,7 +84,7 @@ public class RankingSceneScript : MonoBehaviour {
 
 		// Only runs when the server calls above filled the list; otherwise m_GetInfoOK keeps its
 		// initial 100 and OnGUI shows that value in the connection error text.
-		if (m_GetInfoOK == (uint)Result.Excute_Success && userRankingInfos !=null) {
+		if (m_GetInfoOK == (uint)Result.Execute_Success && userRankingInfos !=null) {
 			// One level icon per entry, in the same order as userRankingInfos, so OnGUI can pick
 			// the icon by row index (iRank - 1).
 			m_imgRankList = new Texture2D[userRankingInfos.Length];
@@ -123,7 +123,7 @@ public class RankingSceneScript : MonoBehaviour {
 		uint GetInfoOK = skyWorld.UpdateRankingData (rankingInfo);
 
 		// A failed upload is retried once; the second result is not checked.
-		if(GetInfoOK != (uint)Result.Excute_Success)
+		if(GetInfoOK != (uint)Result.Execute_Success)
 		{
 			GetInfoOK = skyWorld.UpdateRankingData (rankingInfo);
 		}
@@ -145,11 +145,11 @@ public class RankingSceneScript : MonoBehaviour {
 		m_GetInfoOK = skyWorld.GetRankingInfo (userInfo, ref userRankingInfos);
 		
 		// One retry on failure; m_GetInfoOK keeps the second result and is what OnGUI tests.
-		if (m_GetInfoOK != (uint)Result.Excute_Success) {
+		if (m_GetInfoOK != (uint)Result.Execute_Success) {
 			m_GetInfoOK = skyWorld.GetRankingInfo (userInfo, ref userRankingInfos);
 		}
 
-		if (m_GetInfoOK == (uint)Result.Excute_Success && userRankingInfos != null) {
+		if (m_GetInfoOK == (uint)Result.Execute_Success && userRankingInfos != null) {
 			// m_iMyRank is the zero-based position of the player's row; if the player is not
 			// listed it ends equal to the list length.
 			m_iMyRank = 0;
@@ -187,11 +187,11 @@ public class RankingSceneScript : MonoBehaviour {
 			
 			// Set by OnApplicationPause, which only sets it on Android; any key press then
 			// restarts the current BGM.
-			if(m_bPuase)
+			if(m_bPause)
 			{
 				if (Input.anyKeyDown){
 					GMain.GetInstance ().PlayToBGM (GMain.GetInstance().GetNowBGM());
-					m_bPuase = false;
+					m_bPause = false;
 				}
 			}
 		}
@@ -254,7 +254,7 @@ public class RankingSceneScript : MonoBehaviour {
 
 		int Display = 0;
 		float Position_y = 55;
-		if (m_GetInfoOK == (uint)Result.Excute_Success && userRankingInfos !=null) {
+		if (m_GetInfoOK == (uint)Result.Execute_Success && userRankingInfos !=null) {
 						int RowID = userRankingInfos.Length;
 
 						foreach (BrateBex.Ranking.Prilevik.CommGame2Prilevik.UserRankingInfo info in userRankingInfos) {
@@ -404,7 +404,7 @@ public class RankingSceneScript : MonoBehaviour {
 		{
 			if (pause) {
 				GMain.GetInstance().StopToBGM();
-				m_bPuase = true;
+				m_bPause = true;
 			}
 		}
 	}

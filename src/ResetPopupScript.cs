@@ -23,7 +23,7 @@ public class ResetPopupScript : MonoBehaviour {
 	private Rect	m_GuiRect = new Rect(0, 0, 0, 0);
 	private Matrix4x4 m_matGUI;
 
-	private Texture2D m_texButtonOK, m_texButtonCancle;
+	private Texture2D m_texButtonOK, m_texButtonCancel;
 	private Vector2 m_vScreenScale;
 	private bool[]  m_bButtonHover;
 	private string m_strTitle, m_strMSG;
@@ -158,7 +158,7 @@ public class ResetPopupScript : MonoBehaviour {
 			GUIUtility.ScaleAroundPivot (new Vector2 (-1, 1), pivotPoint);
 			if(m_bButtonHover[1])
 				ptx+=20;
-			GUI.Label(new Rect(Pos_x+150 + ptx, Pos_y, 150, 50),m_texButtonCancle);
+			GUI.Label(new Rect(Pos_x+150 + ptx, Pos_y, 150, 50),m_texButtonCancel);
 		}
 	}
 	
@@ -212,7 +212,7 @@ public class ResetPopupScript : MonoBehaviour {
 		if(nLangIdx == (int)LangCode.ko) 
 		{
 			m_texButtonOK = (Texture2D)Resources.Load("Background/ui_yes_button01",typeof(Texture2D));
-			m_texButtonCancle = (Texture2D)Resources.Load("Background/ui_cancel_button01",typeof(Texture2D));
+			m_texButtonCancel = (Texture2D)Resources.Load("Background/ui_cancel_button01",typeof(Texture2D));
 
 			m_strTitle = "알림";
 			m_strMSG = "모든 게임 데이터를\n초기화 하시겠습니까?\n(랭킹ID 포함)";
@@ -220,7 +220,7 @@ public class ResetPopupScript : MonoBehaviour {
 		else if(nLangIdx == (int)LangCode.en) 
 		{
 			m_texButtonOK = (Texture2D)Resources.Load("Background/ui_yes_button01_e",typeof(Texture2D));
-			m_texButtonCancle = (Texture2D)Resources.Load("Background/ui_cancel_button01_e",typeof(Texture2D));
+			m_texButtonCancel = (Texture2D)Resources.Load("Background/ui_cancel_button01_e",typeof(Texture2D));
 			m_strTitle = "Notice";
 			m_strMSG = "Do you want to\ninitialize all the game data?\n(Rank ID included)";
 		}

@@ -44,7 +44,7 @@ public class ResultScript : MonoBehaviour {
     string strSkillPoint;
 
     int iStarCount;
-    bool m_bPuase;
+    bool m_bPause;
 
     Texture2D m_texMark;
     Texture2D m_texTitle;
@@ -493,12 +493,12 @@ public class ResultScript : MonoBehaviour {
                 Application.LoadLevel("Mainmenu");
             }
 
-            if (m_bPuase)
+            if (m_bPause)
             {
                 if (Input.anyKeyDown)
                 {
                     GMain.GetInstance().PlayToBGM(GMain.GetInstance().GetNowBGM());
-                    m_bPuase = false;
+                    m_bPause = false;
                 }
             }
         }
@@ -542,7 +542,7 @@ public class ResultScript : MonoBehaviour {
             if (pause)
             {
                 GMain.GetInstance().StopToBGM();
-                m_bPuase = true;
+                m_bPause = true;
             }
         }
     }

@@ -50,7 +50,7 @@ public class SkillStoreScript : MonoBehaviour
 	private string m_strBuy;
 
 	private bool m_bButtonHover;
-	private bool m_bPuase		= false;
+	private bool m_bPause		= false;
 	private void Start()
     {
         GMain gmain = GMain.GetInstance();
@@ -546,12 +546,12 @@ public class SkillStoreScript : MonoBehaviour
 		
 				// After an Android pause has stopped the music, any key press starts the current
 				// BGM again and clears the flag.
-				if(m_bPuase)
+				if(m_bPause)
 				{
 					if(Input.anyKeyDown)
 					{
 						GMain.GetInstance().PlayToBGM(GMain.GetInstance().GetNowBGM());
-						m_bPuase	= false;
+						m_bPause	= false;
 					}
 				}
 		}
@@ -563,18 +563,18 @@ private void OnGUI()
 		GUI.matrix = m_uiMat;
 		GUI.DrawTexture(new Rect(0, 0, 800, 480), m_BGImage, ScaleMode.StretchToFill);
 
-		float iSacleFont = 1.6f;
+		float fScaleFont = 1.6f;
 		Color prevColor = GUI.color;
 
 		Rect rectBound = new Rect(0, 0, 0, 0);
 		// The text is drawn under an extra 1.6x scale, so layout positions are divided by
-		// iSacleFont to land at their 800x480 spots; for example 680/1.6 = 425 puts the point
+		// fScaleFont to land at their 800x480 spots; for example 680/1.6 = 425 puts the point
 		// count at x 680.
-		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(iSacleFont,iSacleFont, 1));
+		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(fScaleFont,fScaleFont, 1));
 		GUI.color = new Color(0.5f, 0.9f, 1.0f, 1.0f);
 
-		rectBound.x = 680 / iSacleFont;
-		rectBound.y = 77 / iSacleFont;
+		rectBound.x = 680 / fScaleFont;
+		rectBound.y = 77 / fScaleFont;
 		rectBound.width = 160;
 		rectBound.height = 28;
 		m_LevelUIStyle.alignment = TextAnchor.UpperLeft;
@@ -600,8 +600,8 @@ private void OnGUI()
 			}
 
 
-			rectBound.x = 364 / iSacleFont;
-			rectBound.y = 116 / iSacleFont;
+			rectBound.x = 364 / fScaleFont;
+			rectBound.y = 116 / fScaleFont;
 			rectBound.width = 160;
 			rectBound.height = 28;
 			GUI.Label(rectBound,m_strWarningMSG, m_LevelUIStyle);
@@ -640,12 +640,12 @@ private void OnGUI()
 			GUI.Label(rectBound, m_texFinger);
 		}
 
-		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(iSacleFont,iSacleFont, 1));
+		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(fScaleFont,fScaleFont, 1));
 		if( 92.0f + 72.0f < m_AddFingerPosXX )
 		{
 			GUI.color = new Color(0.5f, 0.9f, 1.0f, 1.0f);
-			rectBound.x = 445 / iSacleFont;
-			rectBound.y = 12 / iSacleFont;
+			rectBound.x = 445 / fScaleFont;
+			rectBound.y = 12 / fScaleFont;
 			rectBound.width = 60;
 			rectBound.height = 28;
 			GUI.Label(rectBound,m_strBuy, m_LevelUIStyle);
@@ -663,19 +663,19 @@ private void OnGUI()
 			rectBound.height = 120;
 			GUI.DrawTexture(rectBound ,m_texTarget , ScaleMode.StretchToFill);
 		}
-		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(iSacleFont,iSacleFont, 1));
+		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(fScaleFont,fScaleFont, 1));
 		GUI.color = new Color(0.5f, 0.9f, 1.0f, 1.0f);
 		
-		rectBound.x = 270 / iSacleFont;
-		rectBound.y = 173 / iSacleFont;
+		rectBound.x = 270 / fScaleFont;
+		rectBound.y = 173 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_AttackItemCost.ToString(), m_LevelUIStyle);
 		
 		GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 		
-		rectBound.x = 620 / iSacleFont;
-		rectBound.y = 173 / iSacleFont;
+		rectBound.x = 620 / fScaleFont;
+		rectBound.y = 173 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_AkItemCount.ToString(), m_LevelUIStyle);
@@ -691,19 +691,19 @@ private void OnGUI()
 			rectBound.height = 120;
 			GUI.DrawTexture(rectBound ,m_texTarget , ScaleMode.StretchToFill);
 		}
-		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(iSacleFont,iSacleFont, 1));
+		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(fScaleFont,fScaleFont, 1));
 		GUI.color = new Color(0.5f, 0.9f, 1.0f, 1.0f);
 		
-		rectBound.x = 270 / iSacleFont;
-		rectBound.y = 250 / iSacleFont;
+		rectBound.x = 270 / fScaleFont;
+		rectBound.y = 250 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_AddArmyItemCost.ToString(), m_LevelUIStyle);
 		
 		GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 		
-		rectBound.x = 620 / iSacleFont;
-		rectBound.y = 250 / iSacleFont;
+		rectBound.x = 620 / fScaleFont;
+		rectBound.y = 250 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_AddArmyCount.ToString(), m_LevelUIStyle);
@@ -719,19 +719,19 @@ private void OnGUI()
 			rectBound.height = 120;
 			GUI.DrawTexture(rectBound ,m_texTarget , ScaleMode.StretchToFill);
 		}
-		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(iSacleFont,iSacleFont, 1));
+		GUI.matrix = m_uiMat * Matrix4x4.Scale(new Vector3(fScaleFont,fScaleFont, 1));
 		GUI.color = new Color(0.5f, 0.9f, 1.0f, 1.0f);
 		
-		rectBound.x = 270 / iSacleFont;
-		rectBound.y = 334 / iSacleFont;
+		rectBound.x = 270 / fScaleFont;
+		rectBound.y = 334 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_HiddenItemCost.ToString(), m_LevelUIStyle);
 		
 		GUI.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 		
-		rectBound.x = 622 / iSacleFont;
-		rectBound.y = 334 / iSacleFont;
+		rectBound.x = 622 / fScaleFont;
+		rectBound.y = 334 / fScaleFont;
 		rectBound.width = 40;
 		rectBound.height = 28;
 		GUI.Label(rectBound, m_HiddenCount.ToString(), m_LevelUIStyle);
@@ -809,14 +809,14 @@ private void OnGUI()
 
 		private void OnApplicationPause(bool pause) 
 		{
-			// Only Android stops the music on pause; the m_bPuase flag set here is read by the key
+			// Only Android stops the music on pause; the m_bPause flag set here is read by the key
 			// check in Update to start it again.
 			if(Application.platform == RuntimePlatform.Android)
 			{
 				if(pause)
 				{
 					GMain.GetInstance().StopToBGM();
-					m_bPuase	= true;
+					m_bPause	= true;
 				}
 			}
 		}

@@ -20,7 +20,7 @@ public class StageIntroScript : MonoBehaviour
 	private string[] m_strTitleList;
 	private int m_iLanguage;
 	private float m_fDescFontSize;
-	private bool m_bPuase;
+	private bool m_bPause;
 
 	private int m_iDescIndex;
 	private int m_iDescLength;
@@ -65,7 +65,7 @@ public class StageIntroScript : MonoBehaviour
 		m_iFadeMode = -1;
 		m_fEndFadeTime = 1.0f;
 		m_fNowFadeTime = Time.time;
-		m_bPuase = false;
+		m_bPause = false;
 
 		m_uiStyle.normal.textColor = Color.white;
 		m_uiStyle.font = (Font)Resources.Load ("Fonts/MALGUN", typeof(Font));
@@ -148,9 +148,9 @@ public class StageIntroScript : MonoBehaviour
 			}
 			// Resume after an Android pause (see OnApplicationPause): the first key press restarts
 			// the current BGM.
-			if (m_bPuase && Input.anyKeyDown) {
+			if (m_bPause && Input.anyKeyDown) {
 				GMain.GetInstance ().PlayToBGM (GMain.GetInstance ().GetNowBGM ()); 
-				m_bPuase = false;
+				m_bPause = false;
 			}
 		}
 		m_bButtonHover [0] = false;
@@ -517,7 +517,7 @@ public class StageIntroScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On Android, pausing the app stops the music and skips to the full description. m_bPuase
+	/// On Android, pausing the app stops the music and skips to the full description. m_bPause
 	/// marks that Update must restart the BGM on the next key press.
 	/// </summary>
 	void OnApplicationPause(bool pause)
@@ -527,7 +527,7 @@ public class StageIntroScript : MonoBehaviour
 				GMain.GetInstance ().StopToBGM ();
 				m_strTemp = m_strDescList [m_iSelectStage];
 				m_iDescIndex = m_iDescLength;
-				m_bPuase = true;
+				m_bPause = true;
 			}
 		}
 	}

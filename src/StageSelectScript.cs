@@ -205,7 +205,7 @@ public class StageSelectScript : MonoBehaviour
 	int					m_iLanguage;
 	
 	/**	@brief	일시 정기 여부.	*/
-	bool				m_bPuase;
+	bool				m_bPause;
 
 	// Use this for initialization
 	void Start()
@@ -408,7 +408,7 @@ public class StageSelectScript : MonoBehaviour
 		m_autoMode = AUTOMOVE_MODE.AUTO_NULL;
 
 		// 일시 정지 여부.
-		m_bPuase = false;
+		m_bPause = false;
 		
 		// 화면 비율 값을 받아옴.
 		m_vScreenScale = GMain.GetInstance().GetScreenScale();
@@ -488,13 +488,13 @@ public class StageSelectScript : MonoBehaviour
 				Application.LoadLevel( "Mainmenu" );
 			}	
 				
-			if( m_bPuase )
+			if( m_bPause )
 			{
 				// Any key after an Android pause resumes the BGM stopped in OnApplicationPause.
 				if( Input.anyKeyDown )
 				{
 					GMain.GetInstance().PlayToBGM(GMain.GetInstance().GetNowBGM());
-					m_bPuase = false;
+					m_bPause = false;
 				}
 			}
 		}
@@ -1015,7 +1015,7 @@ public class StageSelectScript : MonoBehaviour
 			if( pause )
 			{
 				GMain.GetInstance().StopToBGM();
-				m_bPuase = true;
+				m_bPause = true;
 			}
 		}
 	}

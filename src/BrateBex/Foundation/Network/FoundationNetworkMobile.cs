@@ -977,11 +977,11 @@ namespace BrateBex.Foundation.Network
         /// <summary>
         /// 수신버퍼를 통해서 데이터를 읽고, 데이터의 전체 바이트 수를 반환합니다
         /// </summary>
-        public bool SetBuffer(byte[] buffer, ref uint readed)
+        public bool SetBuffer(byte[] buffer, ref uint readSize)
         { 
             if (buffer[0] != 0x18)
             {
-                readed = 0;
+                readSize = 0;
                 return false;
             }
 
@@ -990,7 +990,7 @@ namespace BrateBex.Foundation.Network
             byte[] testBuffer = new byte[uiSize];
             Array.Copy(buffer, 4, testBuffer, 0, uiSize);
 
-            readed = uiSize + 4u;
+            readSize = uiSize + 4u;
             return this.UncompressBuffer(testBuffer);
         }
 
