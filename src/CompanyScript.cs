@@ -359,8 +359,7 @@ public class CompanyScript : MonoBehaviour
         m_SkillAniObj   = (GameObject) Instantiate(Resources.Load("Boom/SkillAniPrefab"), vPos, Quaternion.Euler (0, 180, 0));
 		if( m_SkillAniObj != null ) {
 			m_SkillAniSC    = (SkillAniScript) m_SkillAniObj.GetComponent("SkillAniScript");
-			// Texture 2 selects the bombing frames, per the numbering noted here.
-			if( m_SkillAniSC != null ) m_SkillAniSC.SetTexture(2);//0:해군 1:공군 2:폭격
+			if( m_SkillAniSC != null ) m_SkillAniSC.SetTexture((int)SKILL_TYPE.SKILL_NUCLEAR);//0:해군 1:공군 2:폭격
             m_SkillAniObj.transform.localScale = new Vector3( 30f, 0.2f, 30f );
             m_SkillAniObj.renderer.material.color = new Color(1f,1f,1f,0.6f);
 			m_SkillAniObj.active = false;

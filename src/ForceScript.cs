@@ -110,11 +110,11 @@ public class ForceScript : MonoBehaviour {
 			int iDifficultyLevel = GMain.GetInstance().m_iModeLevel;
 			// Levels of 2 or above use the hard value, 1 the normal value, and anything else the
 			// easy value.
-			if(2 <= iDifficultyLevel)
+			if((int)GAME_MODE.GM_HARD <= iDifficultyLevel)
 			{
 				m_SetTextName = m_HardValue;
 			}
-			else if(1 == iDifficultyLevel)
+			else if((int)GAME_MODE.GM_NORMAL == iDifficultyLevel)
 			{
 				m_SetTextName = m_NormalValue;
 			}

@@ -206,7 +206,7 @@ public class GMain
 		// The flag is cleared before the result is checked, so a failed attempt leaves the state
 		// as not connected.
 		m_bServerAccess = false;
-		if (result != 0)
+		if (result != (uint)Result.Execute_Success)
 		{
 			// 실패
 			string sData = string.Format("SecondWorldWar.Initialize({0}, {1}, {2}) error : error code = {3}.\r\n", m_ServerIp, m_ServerPort, m_SocketTimeout, result);
@@ -485,7 +485,7 @@ public class GMain
 			{
 				// Clearing the last stage on difficulty 0 or 1 opens stage 0 on the next
 				// difficulty. Difficulty 2 has no next one.
-				if (m_iModeLevel < 2)
+				if (m_iModeLevel < (int)GAME_MODE.GM_HARD)
 				{
 					StageInfo[] infoNext = (StageInfo[])m_gameInfo.m_StageInfo[0];
 					infoNext[m_iModeLevel + 1].iOpen = 1;

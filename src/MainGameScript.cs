@@ -131,11 +131,11 @@ public class MainGameScript : MonoBehaviour {
 			int iModeLevel = GMain.GetInstance().m_iModeLevel;
 			// Hard also sets m_CrazyMode; Start turns that into m_RanDifficulty 3, so fixed hard
 			// stages use the EnemyAIType3 path and the crazy reward rules.
-			if (2 <= iModeLevel) {	// GMain.Hard : 2
+			if ((int)GAME_MODE.GM_HARD <= iModeLevel) {	// GMain.Hard : 2
 				m_Difficulty = m_HardDifficulty;
 				m_CrazyMode = true;
 			}
-			else if (1 == iModeLevel) {	// GMain.Normal : 1
+			else if ((int)GAME_MODE.GM_NORMAL == iModeLevel) {	// GMain.Normal : 1
 				m_Difficulty = m_NormalDifficulty;
 			}
 			else {	// GMain.Easy : 0
@@ -680,11 +680,11 @@ public class MainGameScript : MonoBehaviour {
 		// Affinity
 		for (int i = 0; i < 5; ++i) {
 			if (i == m_UserNation) {
-				m_EachNationAI[i].m_AffinityType = 0;
+				m_EachNationAI[i].m_AffinityType = (int)AffinityType.AT_User;
 			} else if ( i == 2 ) {
-				m_EachNationAI[i].m_AffinityType = 2;
+				m_EachNationAI[i].m_AffinityType = (int)AffinityType.AT_Neutral;
 			} else {
-				m_EachNationAI[i].m_AffinityType = 3;
+				m_EachNationAI[i].m_AffinityType = (int)AffinityType.AT_Enemy;
 			}
 		}
 		//------------------------------------------------------------------------
@@ -999,13 +999,13 @@ public class MainGameScript : MonoBehaviour {
 				bAliveEnemy = true;
 			}
 
-			if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			if ((int)AffinityType.AT_User == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				++iUserCount;
-			} else if (3 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			} else if ((int)AffinityType.AT_Enemy == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				++iEnemyCount;
 			}
 
-			if (2 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			if ((int)AffinityType.AT_Neutral == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				continue;
 			}
 
@@ -1158,7 +1158,7 @@ public class MainGameScript : MonoBehaviour {
 					if (null != finObj) {
 						ForceScript finScript = (ForceScript)finObj.GetComponent("ForceScript");
 						if (false == m_OneTwoStepState) {	// FirstState
-							if (m_EachNationAI[finScript.m_NationIndex].m_AffinityType == 0 ) {
+							if (m_EachNationAI[finScript.m_NationIndex].m_AffinityType == (int)AffinityType.AT_User ) {
 								foreach (GameObject islandObj in m_ForceIslandList) {
 									if (null == islandObj) {
 										continue;
@@ -1295,7 +1295,7 @@ public class MainGameScript : MonoBehaviour {
 						iDistance = (iMoveW * iMoveW) + (iMoveH * iMoveH);
 						if (iDistance < (32.0f * 32.0f)) {
 							if (true == m_PickAttack) {	// AkItem
-								if (3 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_Enemy == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									m_MarkSkillHaloObj.transform.position = new Vector3(forWorldPos.x , 4.0f , forWorldPos.z);
 									m_MarkSkillHaloObj.transform.localScale = new Vector3(12.0f , 0.2f , 12.0f);
 									m_MarkSkillHaloObj.renderer.material.SetTexture("_MainTex", m_BoomMark);
@@ -1313,7 +1313,7 @@ public class MainGameScript : MonoBehaviour {
 									}
 								}
 							} else if (true == m_PickAddArmy) {	// AddArmyItem
-								if (0 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_User == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									m_MarkSkillHaloObj.transform.position = new Vector3(forWorldPos.x , 4.0f , forWorldPos.z);
 									m_MarkSkillHaloObj.transform.localScale = new Vector3(12.0f , 0.2f , 12.0f);
 									m_MarkSkillHaloObj.renderer.material.SetTexture("_MainTex", m_AirArmyMark);
@@ -1329,7 +1329,7 @@ public class MainGameScript : MonoBehaviour {
 									}
 								}
 							} else if (true == m_PickHidden) {	// HiddenItem
-								if (3 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_Enemy == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									m_MarkSkillHaloObj.transform.position = new Vector3(forWorldPos.x , 4.0f , forWorldPos.z);
 									m_MarkSkillHaloObj.transform.localScale = new Vector3(48.0f , 0.2f , 48.0f);
 									m_MarkSkillHaloObj.renderer.material.SetTexture("_MainTex", m_NuclearSelImg);
@@ -1402,7 +1402,7 @@ public class MainGameScript : MonoBehaviour {
 
 							int iAttackedNum = int.Parse(pickScript.m_TextMeshClone.text);
 							if (true == m_PickAttack) {
-								if (3 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_Enemy == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									if ((0 < m_AkItemCount)) {
 										// Attack skill: -20 troops. At 0 or below the base becomes
 										// neutral (nation 2) with 0 troops.
@@ -1430,7 +1430,7 @@ public class MainGameScript : MonoBehaviour {
 										if (null != skillBoomObj) {
 											SkillAniScript scriptSA = (SkillAniScript)skillBoomObj.GetComponent("SkillAniScript");
 											if (null != scriptSA) {
-												scriptSA.SetTexture(1);
+												scriptSA.SetTexture((int)SKILL_TYPE.SKILL_ATTACK);
 											}
 										}
 										Destroy(skillBoomObj, 1.0f);
@@ -1481,7 +1481,7 @@ public class MainGameScript : MonoBehaviour {
 									}
 								}
 							} else if (true == m_PickAddArmy) {
-								if (0 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_User == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									if (0 < m_AddArmyCount) {
 										// Add-army skill: +30 troops on a user base, with no cap.
 										// The later growth step stops at the kind cap but does not
@@ -1505,7 +1505,7 @@ public class MainGameScript : MonoBehaviour {
 										if (null != skillBoomObj) {
 											SkillAniScript scriptSA = (SkillAniScript)skillBoomObj.GetComponent("SkillAniScript");
 											if (null != scriptSA) {
-												scriptSA.SetTexture(0);
+												scriptSA.SetTexture((int)SKILL_TYPE.SKILL_ADD);
 											}
 										}
 										Destroy(skillBoomObj, 1.0f);
@@ -1550,7 +1550,7 @@ public class MainGameScript : MonoBehaviour {
 									}
 								}
 							} else if (true == m_PickHidden) {
-								if (3 == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
+								if ((int)AffinityType.AT_Enemy == m_EachNationAI[pickScript.m_NationIndex].m_AffinityType) {
 									if (0 < m_HiddenCount) {
 										//------------------------------------------------------------
 										Vector3 atPos = vecPos;
@@ -1561,7 +1561,7 @@ public class MainGameScript : MonoBehaviour {
 										if(null != skillBoomObj) {
 											SkillAniScript scriptSA = (SkillAniScript)skillBoomObj.GetComponent("SkillAniScript");
 											if (null != scriptSA) {
-												scriptSA.SetTexture(2);
+												scriptSA.SetTexture((int)SKILL_TYPE.SKILL_NUCLEAR);
 											}
 											skillBoomObj.transform.localScale = new Vector3(30.0f, 0.2f, 30.0f);
 											skillBoomObj.renderer.material.color = new Color(1.0f , 1.0f , 1.0f , 0.6f);
@@ -1579,7 +1579,7 @@ public class MainGameScript : MonoBehaviour {
 												continue;
 											}
 											cScript = (ForceScript)eachIsland.GetComponent("ForceScript");
-											if (3 != m_EachNationAI[cScript.m_NationIndex].m_AffinityType) {
+											if ((int)AffinityType.AT_Enemy != m_EachNationAI[cScript.m_NationIndex].m_AffinityType) {
 												continue;
 											}
 
@@ -1694,7 +1694,7 @@ public class MainGameScript : MonoBehaviour {
 							ForceScript cScriptF = (ForceScript)eachIslandObj.GetComponent("ForceScript");
 							cScriptF.m_SelectGuideClone.active = false;
 
-							if(0 != m_EachNationAI[cScriptF.m_NationIndex].m_AffinityType)
+							if((int)AffinityType.AT_User != m_EachNationAI[cScriptF.m_NationIndex].m_AffinityType)
 								continue;
 
 							safetyMoveVal = cScriptF.m_RealLandRadius;
@@ -1950,7 +1950,7 @@ public class MainGameScript : MonoBehaviour {
 			}
 
 			scriptF = (ForceScript)islandObj.GetComponent("ForceScript");
-			if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			if ((int)AffinityType.AT_User == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				continue;
 			}
 
@@ -1958,7 +1958,7 @@ public class MainGameScript : MonoBehaviour {
 				++iYellowCount;
 			}
 
-			if (2 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			if ((int)AffinityType.AT_Neutral == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				continue;
 			}
 
@@ -1995,11 +1995,11 @@ public class MainGameScript : MonoBehaviour {
 		for (int iNation=0; iNation<5; iNation++) {
 			m_EachNationAI[iNation].m_NowAttackOnOff = false;
 
-			if (0 == m_EachNationAI[iNation].m_AffinityType) {	// 유저
+			if ((int)AffinityType.AT_User == m_EachNationAI[iNation].m_AffinityType) {	// 유저
 				continue;
 			}
 
-			if (2 == m_EachNationAI[iNation].m_AffinityType) {	// 중립
+			if ((int)AffinityType.AT_Neutral == m_EachNationAI[iNation].m_AffinityType) {	// 중립
 				continue;
 			}
 
@@ -2126,11 +2126,11 @@ public class MainGameScript : MonoBehaviour {
 
 					// A base is not a target if it belongs to this nation or to an affinity-1
 					// nation. While the nation's start rounds remain, user bases are skipped too.
-					if (1 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+					if ((int)AffinityType.AT_Alliance == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 						continue;
 					}
 					if (0 < m_EachNationAI[iNation].m_NowStartTermNum) {	// 보내는 적이 Lock 상태
-						if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+						if ((int)AffinityType.AT_User == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 							continue;
 						}
 					}
@@ -2338,7 +2338,7 @@ public class MainGameScript : MonoBehaviour {
 						// every user candidate that gets this far is accepted.
 						tempVal2 = Random.Range(0, m_EnemyAIValue.m_UserATProbability);
 						if (    (tempVal2 == 0)
-						     && (m_EachNationAI[foundScript.m_NationIndex].m_AffinityType == 0)) {
+						     && (m_EachNationAI[foundScript.m_NationIndex].m_AffinityType == (int)AffinityType.AT_User)) {
 							break;
 						}
 
@@ -2347,7 +2347,7 @@ public class MainGameScript : MonoBehaviour {
 						// when no neutral bases remain, nation 3 and 4 targets need short distance
 						// or few troops, and other nations need troops under the midpoint.
 						if (1 == foundScript.m_NationIndex) {
-							if (2 == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
+							if ((int)AffinityType.AT_Neutral == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
 								break;
 							}
 
@@ -2366,7 +2366,7 @@ public class MainGameScript : MonoBehaviour {
 								&&(m_EachCandidateEm[temp].m_TotalDistance < m_CheckDist[3])) {
 								break;
 							}
-							if (2 == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
+							if ((int)AffinityType.AT_Neutral == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
 								break;
 							}
 							if (   (tempMin != 1000000)
@@ -2382,7 +2382,7 @@ public class MainGameScript : MonoBehaviour {
 								&& (m_EachCandidateEm[temp].m_TotalDistance < m_CheckDist[4])) {
 								break;
 							}
-							if (2 == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
+							if ((int)AffinityType.AT_Neutral == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType) {
 								break;
 							}
 						} else if(    (tempMin != 1000000)
@@ -2505,7 +2505,7 @@ public class MainGameScript : MonoBehaviour {
 			}
 
 			scriptF = (ForceScript)islandObj.GetComponent("ForceScript");
-			if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+			if ((int)AffinityType.AT_User == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 				continue;
 			}
 
@@ -2522,11 +2522,11 @@ public class MainGameScript : MonoBehaviour {
 		for (int iNation=0; iNation<5; iNation++) {
 			m_EachNationAI[iNation].m_NowAttackOnOff = false;
 
-			if (0 == m_EachNationAI[iNation].m_AffinityType) {	// 유저
+			if ((int)AffinityType.AT_User == m_EachNationAI[iNation].m_AffinityType) {	// 유저
 				continue;
 			}
 
-			if (2 == m_EachNationAI[iNation].m_AffinityType) {	// 중립
+			if ((int)AffinityType.AT_Neutral == m_EachNationAI[iNation].m_AffinityType) {	// 중립
 				continue;
 			}
 
@@ -2605,11 +2605,11 @@ public class MainGameScript : MonoBehaviour {
 						continue;
 					}
 
-					if (1 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+					if ((int)AffinityType.AT_Alliance == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 						continue;
 					}
 					if (0 < m_EachNationAI[iNation].m_NowStartTermNum) {	// 보내는 적이 Lock 상태
-						if (0 == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
+						if ((int)AffinityType.AT_User == m_EachNationAI[scriptF.m_NationIndex].m_AffinityType) {
 							continue;
 						}
 					}
@@ -2756,7 +2756,7 @@ public class MainGameScript : MonoBehaviour {
 								if ( 2 <= m_RanDifficulty) {
 									int iFNation = foundScript.m_MoveVehicleList[i_iVCount].m_Nationindex;
 									int iFAffinity = m_EachNationAI[iFNation].m_AffinityType;
-									if (0 != iFAffinity) {
+									if ((int)AffinityType.AT_User != iFAffinity) {
 										bFVSet = true;
 										break;
 									}
@@ -2771,7 +2771,7 @@ public class MainGameScript : MonoBehaviour {
 						// On hard and crazy, targets are limited to user and neutral bases.
 						if (2 <= m_RanDifficulty) {	// hard: 유저와 중립 팩션만 공격
 							int iTargetAffinity = m_EachNationAI[foundScript.m_NationIndex].m_AffinityType;
-							if ((0 != iTargetAffinity) && (2 != iTargetAffinity)) {
+							if (((int)AffinityType.AT_User != iTargetAffinity) && ((int)AffinityType.AT_Neutral != iTargetAffinity)) {
 								continue;
 							}
 						}
@@ -2785,7 +2785,7 @@ public class MainGameScript : MonoBehaviour {
 						}
 						tempVal2 = Random.Range(0, m_EnemyAIValue.m_UserATProbability);
 						if (    (tempVal2 == 0)
-							&& (m_EachNationAI[foundScript.m_NationIndex].m_AffinityType == 0)) {
+							&& (m_EachNationAI[foundScript.m_NationIndex].m_AffinityType == (int)AffinityType.AT_User)) {
 							break;
 						}
 
@@ -2796,7 +2796,7 @@ public class MainGameScript : MonoBehaviour {
 						}
 						if (   (2 <= m_RanDifficulty)
 							&& (0 < iNeutralCount)
-							&& (2 == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType)) {
+							&& ((int)AffinityType.AT_Neutral == m_EachNationAI[foundScript.m_NationIndex].m_AffinityType)) {
 							break;
 						}
 					}
@@ -2822,7 +2822,7 @@ public class MainGameScript : MonoBehaviour {
 						ForceScript debugTargetScript = (ForceScript)debugTargetObj.GetComponent("ForceScript");
 						if (null != debugTargetScript) {
 							int iDebugAffinityType = m_EachNationAI[debugTargetScript.m_NationIndex].m_AffinityType;
-							if (0 == iDebugAffinityType) {
+							if ((int)AffinityType.AT_User == iDebugAffinityType) {
 								int iDebugGetText = int.Parse(debugTargetScript.m_TextMeshClone.text);
 								if (iDebugGetText <= 5) {
 									bDebugCrazy = true;
@@ -2856,7 +2856,7 @@ public class MainGameScript : MonoBehaviour {
 								for (int cSkipValB=0; cSkipValB<iTNCount; cSkipValB++) {
 									int iNationGet = BeS.m_MoveVehicleList[cSkipValB].m_Nationindex;
 									int iAffinityGet = m_EachNationAI[iNationGet].m_AffinityType;
-									if (0 == iAffinityGet) {
+									if ((int)AffinityType.AT_User == iAffinityGet) {
 										iGetTNCount += BeS.m_MoveVehicleList[cSkipValB].m_MinusVal;
 									}
 								}
