@@ -58,7 +58,7 @@ public sealed class RankingServer : IDisposable
 		{
 			TcpClient client;
 			try { client = m_listener.AcceptTcpClient(); }
-			catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { return; }
+			catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException) { return; }
 			lock (m_lock) m_clients.Add(client);
 			new Thread(() => Serve(client)) { IsBackground = true, Name = "RankingServer connection" }.Start();
 		}

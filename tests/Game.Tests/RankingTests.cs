@@ -181,7 +181,7 @@ public class RankingTests
 		new Thread(() =>
 		{
 			try { while (true) { TcpClient c = listener.AcceptTcpClient(); connections++; new Thread(() => RefuseEachRequest(c)) { IsBackground = true }.Start(); } }
-			catch (SocketException) { }
+			catch (System.Exception e) when (e is SocketException || e is System.InvalidOperationException) { }
 		}) { IsBackground = true }.Start();
 		SecondWorldWar lib = SecondWorldWar.Instance;
 		lib.Uninitialize();
