@@ -26,7 +26,6 @@ public class OptionsAndStoreTests
 		Host.Drag(r.x + r.width / 2f, r.y + r.height / 2f, r.x + r.width / 2f + dx, r.y + r.height / 2f);
 	}
 
-
 	static string LabelAt(float x, float y)
 	{
 		GUI.Drawn d = Engine.Drawn.FirstOrDefault(e => e.Kind == "Label" && e.Rect.x == x && e.Rect.y == y);
